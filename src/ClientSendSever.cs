@@ -1,0 +1,6 @@
+using UnityEngine;
+using XLua;
+
+public class ClientSendSever
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UGUI;
+
+/// <summary>
+/// 登录Controller对象
+/// </summary>
+public class LoginController : Controller
+{
+
+}
