@@ -1,5 +1,4 @@
 using UnityEngine;
-using UGUI;
 
 ///<summary>
 ///登录的UI对象

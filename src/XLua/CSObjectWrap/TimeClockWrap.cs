@@ -35,49 +35,49 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "New", newFunc == null ? (newFunc = new XLua.LuaDLL.lua_CSFunction(_m_New)) : newFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "New", newFunc == null ? (newFunc = new XLua.LuaDLL.lua_CSFunction(_m_New)) : newFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Cancel", cancelFunc == null ? (cancelFunc = new XLua.LuaDLL.lua_CSFunction(_m_Cancel)) : cancelFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Cancel", cancelFunc == null ? (cancelFunc = new XLua.LuaDLL.lua_CSFunction(_m_Cancel)) : cancelFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Contains", containsFunc == null ? (containsFunc = new XLua.LuaDLL.lua_CSFunction(_m_Contains)) : containsFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Contains", containsFunc == null ? (containsFunc = new XLua.LuaDLL.lua_CSFunction(_m_Contains)) : containsFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Pause", pauseFunc == null ? (pauseFunc = new XLua.LuaDLL.lua_CSFunction(_m_Pause)) : pauseFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Pause", pauseFunc == null ? (pauseFunc = new XLua.LuaDLL.lua_CSFunction(_m_Pause)) : pauseFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Continue", continueFunc == null ? (continueFunc = new XLua.LuaDLL.lua_CSFunction(_m_Continue)) : continueFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Continue", continueFunc == null ? (continueFunc = new XLua.LuaDLL.lua_CSFunction(_m_Continue)) : continueFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ResetTime", resetTimeFunc == null ? (resetTimeFunc = new XLua.LuaDLL.lua_CSFunction(_m_ResetTime)) : resetTimeFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ResetTime", resetTimeFunc == null ? (resetTimeFunc = new XLua.LuaDLL.lua_CSFunction(_m_ResetTime)) : resetTimeFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetRemainTime", getRemainTimeFunc == null ? (getRemainTimeFunc = new XLua.LuaDLL.lua_CSFunction(_m_GetRemainTime)) : getRemainTimeFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetRemainTime", getRemainTimeFunc == null ? (getRemainTimeFunc = new XLua.LuaDLL.lua_CSFunction(_m_GetRemainTime)) : getRemainTimeFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CheckClock", checkClockFunc == null ? (checkClockFunc = new XLua.LuaDLL.lua_CSFunction(_m_CheckClock)) : checkClockFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CheckClock", checkClockFunc == null ? (checkClockFunc = new XLua.LuaDLL.lua_CSFunction(_m_CheckClock)) : checkClockFunc);
             
 			
 			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);

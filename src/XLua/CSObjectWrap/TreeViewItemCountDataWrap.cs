@@ -38,13 +38,13 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "IsChild", isChildFunc == null ? (isChildFunc = new XLua.LuaDLL.lua_CSFunction(_m_IsChild)) : isChildFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "IsChild", isChildFunc == null ? (isChildFunc = new XLua.LuaDLL.lua_CSFunction(_m_IsChild)) : isChildFunc);
 			
 			
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetChildIndex", getChildIndexFunc == null ? (getChildIndexFunc = new XLua.LuaDLL.lua_CSFunction(_m_GetChildIndex)) : getChildIndexFunc);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetChildIndex", getChildIndexFunc == null ? (getChildIndexFunc = new XLua.LuaDLL.lua_CSFunction(_m_GetChildIndex)) : getChildIndexFunc);
 			
 			
 			

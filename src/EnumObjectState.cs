@@ -1,0 +1,12 @@
+/// <summary>
+/// UI对象的状态
+/// </summary>
+public enum EnumObjectState
+{
+    None,
+    Initial,
+    Loading,
+    Ready,
+    Disable,
+    Closing
+}

@@ -1,0 +1,37 @@
+using System;
+
+/// <summary>
+/// 把服务器消息转给Lua
+/// </summary>
+public class LuaController
+{
+    private static LuaController _instance;
+
+    public static LuaController instance()
+    {
+        if (_instance == null)
+        {
+            _instance = new LuaController();
+        }
+        return _instance;
+    }
+
+    /// <summary>
+    /// 调用Lua的消息函数 GameMain.OnMsg
+    /// </summary>
+    public void CallMsgLuaFunction(int headCode, string message)
+    {
+        if (LuaManager.Instance == null)
+        {
+            return;
+        }
+        try
+        {
+            LuaManager.Instance.CallFunction("GameMain.OnMsg", headCode, message);
+        }
+        catch (Exception e)
+        {
+            LogUtil.error("GameMain.OnMsg 调用出错：" + e);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// 资源管理：按名字取资源包，按id从资源清单创建资源信息
+/// </summary>
+public class ResourceManager
+{
+    private static Dictionary<string, ResourceBag> bags = new Dictionary<string, ResourceBag>();
+
+    public static ResourceBag getResourceBag(string name)
+    {
+        ResourceBag bag;
+        if (!bags.TryGetValue(name, out bag))
+        {
+            bag = new ResourceBag(name);
+            bags.Add(name, bag);
+        }
+        return bag;
+    }
+
+    /// <summary>
+    /// 资源清单（JSON数组 {"id","name","type","url"}）中id对应的资源信息，没有返回null
+    /// </summary>
+    public static ResourceInfo getInfoById(string id)
+    {
+        string path = Path.Combine(Application.persistentDataPath, GameContext.assetRegisterURL);
+        if (!File.Exists(path))
+        {
+            LogUtil.error("资源清单不存在：" + path);
+            return null;
+        }
+        List<object> list = fastJSON.JSON.Parse(File.ReadAllText(path)) as List<object>;
+        if (list == null)
+        {
+            return null;
+        }
+        foreach (object item in list)
+        {
+            Dictionary<string, object> entry = item as Dictionary<string, object>;
+            if (entry == null || Read(entry, "id") != id)
+            {
+                continue;
+            }
+            int type = Convert.ToInt32(Read(entry, "type") ?? "2");
+            string name = Read(entry, "name") ?? id;
+            if (type == 1)
+            {
+                return new JSONInfo(id, name, type, Read(entry, "url"));
+            }
+            return new ResourceInfo(id, name, type, Read(entry, "url"));
+        }
+        return null;
+    }
+
+    private static string Read(Dictionary<string, object> entry, string key)
+    {
+        object value;
+        return entry.TryGetValue(key, out value) && value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : null;
+    }
+}

@@ -1,0 +1,113 @@
+// Stand-in for the Unity engine's Component and Behaviour (UnityEngine): a part of a GameObject; a
+// Behaviour can be enabled and disabled and receives the engine's message methods (Awake, OnEnable, Start,
+// Update, OnDisable, OnDestroy) through MonoBehaviour's lookup.
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject go;
+
+        public GameObject gameObject => go;
+        public Transform transform => go == null ? null : go.transform;
+
+        public override string name
+        {
+            get { return go == null ? base.name : go.name; }
+            set { if (go == null) base.name = value; else go.name = value; }
+        }
+
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public void SendMessageUpwards(string methodName, object value) => go.SendMessageUpwards(methodName, value);
+
+        // A copy for another GameObject (used by Instantiate); Behaviour and Transform reset their own state.
+        internal virtual Component CloneFor(GameObject owner)
+        {
+            Component c = (Component)MemberwiseClone();
+            c.go = owner;
+            c.destroyed = false;
+            return c;
+        }
+
+        internal override void DestroyNow()
+        {
+            if (destroyed) return;
+            if (this is Transform)
+            {
+                Debug.LogError("Destroying the Transform component is not allowed; destroy the GameObject instead");
+                return;
+            }
+            Behaviour b = this as Behaviour;
+            if (b != null) b.Finish();
+            destroyed = true;
+            if (go != null) go.components.Remove(this);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        bool isEnabled = true;
+        internal bool awoken, started, enableCalled;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value) return;
+                isEnabled = value;
+                if (destroyed || go == null || !go.activeInHierarchy) return;
+                if (value) Activate();
+                else if (enableCalled)
+                {
+                    enableCalled = false;
+                    Messages.Send(this, "OnDisable");
+                }
+            }
+        }
+
+        public bool isActiveAndEnabled => isEnabled && !destroyed && go != null && go.activeInHierarchy;
+
+        internal override Component CloneFor(GameObject owner)
+        {
+            Behaviour b = (Behaviour)base.CloneFor(owner);
+            b.awoken = b.started = b.enableCalled = false;
+            return b;
+        }
+
+        // The object became active in the hierarchy (or this was added to an active object).
+        internal void Activate()
+        {
+            if (!awoken)
+            {
+                awoken = true;
+                Messages.Send(this, "Awake");
+            }
+            if (isEnabled && !enableCalled && !destroyed && go.activeInHierarchy)
+            {
+                enableCalled = true;
+                Messages.Send(this, "OnEnable");
+            }
+        }
+
+        // The object stopped being active in the hierarchy: OnDisable, and its coroutines and invokes end.
+        internal void Deactivate()
+        {
+            if (enableCalled)
+            {
+                enableCalled = false;
+                Messages.Send(this, "OnDisable");
+            }
+            Scheduler.StopAll(this, true);
+        }
+
+        // Destruction: OnDisable if enabled, OnDestroy if it ever woke.
+        internal void Finish()
+        {
+            Deactivate();
+            if (awoken) Messages.Send(this, "OnDestroy");
+            awoken = false;
+        }
+    }
+}
