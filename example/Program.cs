@@ -31,6 +31,7 @@ public static class Program
             new GameObject(layer).transform.SetParent(canvas.transform);
         }
         new GameObject("GameMain").AddComponent<GameMain>();
+        new GameObject("TimeSpeed").AddComponent<TimeSpeed>();
     }
 
     public static void Main()

@@ -39,10 +39,6 @@ public class DisplayUtil
         {
             return null;
         }
-        if (child.transform is T)
-        {
-            return child.transform as T;
-        }
         return child.GetComponent<T>();
     }
 

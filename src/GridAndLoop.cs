@@ -142,20 +142,18 @@ public class GridAndLoop : MonoBehaviour
                 SetPlace(child, line, index);
                 InitItem(i, line * Count + index);
             }
-            if (cullContent)
+            //格子与视野不相交时隐藏（关闭cullContent后重新显示）
+            bool show = !cullContent || (Math.Abs(dist) < viewHalf + cell / 2 && InRange(line * Count + index));
+            if (show == mCulled.Contains(child))
             {
-                bool show = Math.Abs(dist) < viewHalf + cell && InRange(line * Count + index);
-                if (show == mCulled.Contains(child))
+                child.gameObject.SetActive(show);
+                if (show)
                 {
-                    child.gameObject.SetActive(show);
-                    if (show)
-                    {
-                        mCulled.Remove(child);
-                    }
-                    else
-                    {
-                        mCulled.Add(child);
-                    }
+                    mCulled.Remove(child);
+                }
+                else
+                {
+                    mCulled.Add(child);
                 }
             }
         }

@@ -100,6 +100,11 @@ public class SoundInfo
             //全局音效不跟随任何节点
             Attach(null, Vector3.zero);
         }
+        else if (mAudioSource.transform.parent == null)
+        {
+            //非全局音效回到Cast的物体上播放
+            Attach(mCastParent, Vector3.zero);
+        }
         if (mClip != null)
         {
             mAudioSource.clip = mClip;

@@ -40,10 +40,7 @@ public class TimeClock : SingletonMono<TimeClock>
         }
         clocks[key] = new Clock { duration = duration, remain = duration, cb = cb, isLoop = isLoop, completeDelegate = completeDelegate, id = id, rate = rateSources };
         //确保有驱动计时的实例（取Instance时没有会自动创建）
-        if (Instance == null)
-        {
-            LogUtil.error("TimeClock 没有驱动实例");
-        }
+        TimeClock driver = Instance;
     }
 
     /// <summary>

@@ -46,6 +46,7 @@ public static class TestHost
                 b.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
         typeof(DataManager).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        ((System.Collections.IDictionary)typeof(ResourceManager).GetField("bags", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         string dir = Path.Combine(Path.GetTempPath(), "gametests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         Application.persistentDataPath = dir;
@@ -75,6 +76,8 @@ public static class TestHost
         info.ArgumentList.Add(folder ?? Path.Combine(Root, "src", "StreamingAssets"));
         server = Process.Start(info);
         server.StandardOutput.ReadLine(); // "stand-in servers on ..." once it listens
+        StreamReader rest = server.StandardOutput;
+        System.Threading.Tasks.Task.Run(() => rest.ReadToEnd());
     }
 
     public static void StopServer()

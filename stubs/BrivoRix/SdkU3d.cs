@@ -13,7 +13,8 @@ namespace BrivoRix.Unity3d
 {
     public class SdkU3d
     {
-        static readonly Dictionary<string, string> props = new Dictionary<string, string>();
+        // The store starts with the app channel the SDK provides, so getPropStr("APP_CHANNEL") and getFFChannel agree.
+        static readonly Dictionary<string, string> props = new Dictionary<string, string> { { "APP_CHANNEL", "local_test" } };
 
         // Every DRPF report received, in order (for tests).
         public static readonly List<string> Reports = new List<string>();
@@ -85,7 +86,7 @@ namespace BrivoRix.Unity3d
             return Application.platform == RuntimePlatform.IPhonePlayer ? "ios" : "ad";
         }
 
-        public static string getFFChannel() { return getPropStr("APP_CHANNEL") ?? "local_test"; }
+        public static string getFFChannel() { return getPropStr("APP_CHANNEL"); }
 
         public static string getMobileIMEI() { return getPropStr("DEVICE_ID") ?? "000000000000000"; }
 

@@ -13,6 +13,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Features;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
 // The path of GameContext's remote baseAssetURL.
@@ -66,5 +67,6 @@ app.Run(async ctx =>
     else ctx.Response.StatusCode = 404;
 });
 
+app.Start();    // listening from here on, so the first line tells a waiting caller it may connect
 Console.WriteLine("stand-in servers on http://127.0.0.1:" + port + ", resources from " + root);
-app.Run();
+app.WaitForShutdown();

@@ -108,7 +108,12 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return scale; }
-            set { scale = Math.Max(0, value); }
+            set
+            {
+                float old = scale;
+                scale = Math.Max(0, value);
+                if (scale != old) Debug.Log("Time.timeScale = " + scale);
+            }
         }
 
         internal static void Advance(float realSeconds)

@@ -26,11 +26,7 @@ namespace UnityEngine
 
         Vector3 Scale => parentT == null ? localScale : Vector3.Scale(parentT.Scale, localScale);
 
-        public Transform parent
-        {
-            get { return parentT; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentT;
 
         public int childCount => children.Count;
 

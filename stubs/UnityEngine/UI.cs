@@ -7,7 +7,6 @@ namespace UnityEngine.UI
     public class Graphic : MonoBehaviour
     {
         public virtual Material material { get; set; }
-        public virtual Color color { get; set; } = Color.white;
         public RectTransform rectTransform => transform as RectTransform;
 
         public virtual void SetNativeSize() { }
@@ -105,19 +104,8 @@ namespace UnityEngine.UI
 
     public class ScrollRect : MonoBehaviour
     {
-        Vector2 position;
-
         public RectTransform content { get; set; }
         public RectTransform viewport { get; set; }
-        public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-
-        // (0,0) bottom-left .. (1,1) top-right.
-        public Vector2 normalizedPosition
-        {
-            get { return position; }
-            set { position = new Vector2(System.Math.Clamp(value.x, 0f, 1f), System.Math.Clamp(value.y, 0f, 1f)); }
-        }
 
         public void StopMovement() { }
     }

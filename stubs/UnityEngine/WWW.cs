@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's WWW and WWWForm (UnityEngine): a request that starts when made and
 // finishes by itself on a background task. http/https go through one shared HttpClient (GET, or POST of a
-// form or of raw bytes with headers); file:// URLs and plain absolute paths read local files.
+// form or of raw bytes with headers) and fail at once while Application.internetReachability is NotReachable;
+// file:// URLs and plain absolute paths read local files.
 using System;
 using System.Collections;
 using System.IO;
@@ -30,7 +31,8 @@ namespace UnityEngine
         WWW(string url, byte[] body, Hashtable headers, string contentType)
         {
             address = url;
-            Task.Run(() => Fetch(url, body, headers, contentType));
+            bool offline = Application.internetReachability == NetworkReachability.NotReachable;
+            Task.Run(() => Fetch(url, body, headers, contentType, offline));
         }
 
         public bool isDone => done;
@@ -68,12 +70,13 @@ namespace UnityEngine
 
         public void Dispose() => cancel.Cancel();
 
-        async Task Fetch(string url, byte[] body, Hashtable headers, string contentType)
+        async Task Fetch(string url, byte[] body, Hashtable headers, string contentType, bool offline)
         {
             try
             {
                 if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                 {
+                    if (offline) throw new HttpRequestException("Cannot resolve destination host (no network)");
                     using (HttpRequestMessage req = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, url))
                     {
                         if (body != null)
