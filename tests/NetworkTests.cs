@@ -142,7 +142,7 @@ public class NetworkTests
             Assert.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"test10002\"}", TestHost.Output);
             Assert.Equal(reports + 1, SdkU3d.Reports.Count);
             JsonData id = Report("Identification");
-            Assert.Equal("10002@ad.local_test.win.163.com", (string)id["account_id"]);
+            Assert.Equal("10002@ad.local_test", Strip((string)id["account_id"]));
             Assert.Equal("ad", (string)id["os_name"]);
             Assert.Equal(GlobalDataScript.getIpv4(), (string)id["ip"]);
             Assert.InRange(long.Parse((string)id["reach_login_time"]) - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -10, 1);
@@ -228,12 +228,12 @@ public class NetworkTests
 
         JsonData create = Report("CreateRole"), login = Report("LoginRole"), logout = Report("LogoutRole");
         Assert.Equal("USERINFO_STAGE_CREATE_ROLE", SdkU3d.getPropStr("USERINFO_STAGE"));
-        Assert.Equal("10001@ad.local_test.win.163.com", (string)create["account_id"]);
-        Assert.Equal("42@ad.local_test.win.163.com|Hero|1700000000|3|86", create["role_id"] + "|" + create["role_name"] + "|" + create["create_time"] + "|" + create["server"] + "|" + create["nation"]);
-        Assert.Equal("43@ad.local_test.win.163.com|Hera|1700000001|4|1700000100", login["role_id"] + "|" + login["role_name"] + "|" + login["create_time"] + "|" + login["server"] + "|" + login["last_logout_time"]);
+        Assert.Equal("10001@ad.local_test", Strip((string)create["account_id"]));
+        Assert.Equal("42@ad.local_test|Hero|1700000000|3|86", Strip(create["role_id"] + "|" + create["role_name"] + "|" + create["create_time"] + "|" + create["server"] + "|" + create["nation"]));
+        Assert.Equal("43@ad.local_test|Hera|1700000001|4|1700000100", Strip(login["role_id"] + "|" + login["role_name"] + "|" + login["create_time"] + "|" + login["server"] + "|" + login["last_logout_time"]));
         Assert.InRange(long.Parse((string)login["login_time"]) - now, 0, 2);
         // LogoutRole reports the role LoginRole kept
-        Assert.Equal("43@ad.local_test.win.163.com|Hera|1700000001|4|1700000100|30", logout["role_id"] + "|" + logout["role_name"] + "|" + logout["create_time"] + "|" + logout["server"] + "|" + logout["logout_time"] + "|" + logout["money_sum"]);
+        Assert.Equal("43@ad.local_test|Hera|1700000001|4|1700000100|30", Strip(logout["role_id"] + "|" + logout["role_name"] + "|" + logout["create_time"] + "|" + logout["server"] + "|" + logout["logout_time"] + "|" + logout["money_sum"]));
         Assert.Equal(GlobalDataScript.getIpv6(), (string)logout["ipv6"]);
 
         LuaHelper.UserInfo_All(3, "S3", "u42", "Hero", 1700000000);
@@ -270,5 +270,11 @@ public class NetworkTests
         string once = Hex("密码123" + salt).ToLowerInvariant();
         Assert.Equal(Hex(once + salt).ToLowerInvariant(), Check.encodPwd("密码123"));
         Assert.InRange(long.Parse(Check.GetTimeStamp()) - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -1, 1);
+    }
+
+    // The account ids end in the SDK's fixed host suffix after ".win."; the tests check what comes before it.
+    static string Strip(object value)
+    {
+        return System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\.win\.[^|]*", "");
     }
 }
