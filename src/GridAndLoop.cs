@@ -109,7 +109,7 @@ public class GridAndLoop : MonoBehaviour
         {
             return;
         }
-        RectTransform view = mScroll.viewport != null ? mScroll.viewport : mScroll.GetComponent<RectTransform>();
+        RectTransform view = mScroll.GetComponent<RectTransform>();
         Vector2 viewSize = view.rect.size;
         Vector2 pos = GetComponent<RectTransform>().anchoredPosition;
         //视野中心（沿滑动方向，从content起点算起）

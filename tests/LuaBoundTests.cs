@@ -135,7 +135,7 @@ public class LuaBoundTests
         scroll.GetComponent<RectTransform>().sizeDelta = new Vector2(300, 300);
         GameObject content = new GameObject("Content");
         content.transform.SetParent(scroll.transform);
-        scroll.AddComponent<ScrollRect>().content = content.GetComponent<RectTransform>();
+        scroll.AddComponent<ScrollRect>();
         content.AddComponent<GridAndLoop>();
         for (int i = 0; i < 16; i++) new GameObject("Item" + i).transform.SetParent(content.transform);
         // slots(): each child's realIndex as read from its place (cells 100 x 50, 2 per line); '-' when hidden

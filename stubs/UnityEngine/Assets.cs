@@ -54,12 +54,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Rect rect { get; private set; }
-        public Texture2D texture { get; private set; }
-        public Vector2 pivot { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { rect = rect, texture = texture, pivot = pivot, name = texture == null ? "" : texture.name };
+            return new Sprite { rect = rect, name = texture == null ? "" : texture.name };
         }
     }
 
@@ -112,16 +110,6 @@ namespace UnityEngine
         public bool isPlaying
         {
             get { return playing && clip != null && (loop || Played < clip.length); }
-        }
-
-        public float time
-        {
-            get
-            {
-                if (!isPlaying) return 0;
-                return loop && clip.length > 0 ? Played % clip.length : Played;
-            }
-            set { startTime = Time.time - (pitch == 0 ? 0 : value / pitch); }
         }
 
         public void Play()

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Component and Behaviour (UnityEngine): a part of a GameObject; a
-// Behaviour can be enabled and disabled and receives the engine's message methods (Awake, OnEnable, Start,
-// Update, OnDisable, OnDestroy) through MonoBehaviour's lookup.
+// Behaviour receives the engine's message methods (Awake, OnEnable, Start, Update, OnDisable, OnDestroy)
+// through MonoBehaviour's lookup.
 namespace UnityEngine
 {
     public class Component : Object
@@ -17,8 +17,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public void SendMessageUpwards(string methodName, object value) => go.SendMessageUpwards(methodName, value);
 
         // A copy for another GameObject (used by Instantiate); Behaviour and Transform reset their own state.
@@ -47,27 +45,9 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
         internal bool awoken, started, enableCalled;
 
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                if (isEnabled == value) return;
-                isEnabled = value;
-                if (destroyed || go == null || !go.activeInHierarchy) return;
-                if (value) Activate();
-                else if (enableCalled)
-                {
-                    enableCalled = false;
-                    Messages.Send(this, "OnDisable");
-                }
-            }
-        }
-
-        public bool isActiveAndEnabled => isEnabled && !destroyed && go != null && go.activeInHierarchy;
+        public bool isActiveAndEnabled => !destroyed && go != null && go.activeInHierarchy;
 
         internal override Component CloneFor(GameObject owner)
         {
@@ -84,7 +64,7 @@ namespace UnityEngine
                 awoken = true;
                 Messages.Send(this, "Awake");
             }
-            if (isEnabled && !enableCalled && !destroyed && go.activeInHierarchy)
+            if (!enableCalled && !destroyed && go.activeInHierarchy)
             {
                 enableCalled = true;
                 Messages.Send(this, "OnEnable");
@@ -99,7 +79,7 @@ namespace UnityEngine
                 enableCalled = false;
                 Messages.Send(this, "OnDisable");
             }
-            Scheduler.StopAll(this, true);
+            Scheduler.StopAll(this);
         }
 
         // Destruction: OnDisable if enabled, OnDestroy if it ever woke.

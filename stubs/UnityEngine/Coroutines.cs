@@ -90,8 +90,6 @@ namespace UnityEngine
                 }
                 else if (y is WaitForEndOfFrame) co.wait = Coroutine.Wait.EndOfFrame;
                 else if (y is WWW) Until(co, () => ((WWW)y).isDone);
-                else if (y is Coroutine) Until(co, () => ((Coroutine)y).done);
-                else if (y is AsyncOperation) Until(co, () => ((AsyncOperation)y).isDone);
                 return;
             }
             routines.Remove(co);
@@ -137,12 +135,12 @@ namespace UnityEngine
                 if (co.owner == (object)owner && co.method == method) End(co);
         }
 
-        // Ends every coroutine of the behaviour, and its invokes too when it goes (destroyed/inactive).
-        internal static void StopAll(Behaviour owner, bool invokesToo)
+        // Ends every coroutine and invoke of the behaviour when it goes (destroyed/inactive).
+        internal static void StopAll(Behaviour owner)
         {
             foreach (Coroutine co in routines.ToArray())
                 if (co.owner == (object)owner) End(co);
-            if (invokesToo) timers.RemoveAll(t => t.owner == (object)owner);
+            timers.RemoveAll(t => t.owner == (object)owner);
         }
 
         internal static void AddTimer(MonoBehaviour owner, string method, float time, float rate)
@@ -152,7 +150,7 @@ namespace UnityEngine
 
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
-            timers.RemoveAll(t => t.owner == (object)owner && (method == null || t.method == method));
+            timers.RemoveAll(t => t.owner == (object)owner && t.method == method);
         }
 
         internal static void RunTimers()

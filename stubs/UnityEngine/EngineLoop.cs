@@ -101,7 +101,6 @@ namespace UnityEngine
         static float scale = 1;
 
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static int frameCount { get { return EngineLoop.frameCount; } }
 
@@ -118,7 +117,6 @@ namespace UnityEngine
 
         internal static void Advance(float realSeconds)
         {
-            unscaledDeltaTime = realSeconds;
             deltaTime = realSeconds * scale;
             time += deltaTime;
         }
@@ -151,5 +149,5 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape, Return, Space, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12 }
+    public enum KeyCode { F2 }
 }

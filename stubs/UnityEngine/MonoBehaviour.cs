@@ -30,16 +30,10 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) => Scheduler.Stop(this, methodName);
 
-        public void StopAllCoroutines() => Scheduler.StopAll(this, false);
-
-        public void Invoke(string methodName, float time) => AddTimer(methodName, time, -1);
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             AddTimer(methodName, time, repeatRate > 0 ? repeatRate : -1);
         }
-
-        public void CancelInvoke() => Scheduler.CancelInvoke(this, null);
 
         public void CancelInvoke(string methodName) => Scheduler.CancelInvoke(this, methodName);
 

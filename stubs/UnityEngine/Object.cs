@@ -66,8 +66,5 @@ namespace UnityEngine
     }
 
     // Stand-in for the engine's AsyncOperation: the work here is always done at once.
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone => true;
-    }
+    public class AsyncOperation : YieldInstruction { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Transform and RectTransform (UnityEngine): the object hierarchy
 // (parent, children in sibling order, Find by name or path) with local position, rotation and scale, and
-// the UI rectangle (anchors, pivot, sizeDelta, anchoredPosition). World values ignore rotation; SetParent
+// the UI rectangle (pivot, sizeDelta, anchoredPosition). World values ignore rotation; SetParent
 // keeps the local values.
 using System.Collections.Generic;
 
@@ -86,27 +86,15 @@ namespace UnityEngine
     {
         public enum Axis { Horizontal, Vertical }
 
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot { get; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Vector2 anchoredPosition { get; set; }
-
-        // The parent's rectangle size; the screen for a root.
-        Vector2 ParentSize
-        {
-            get
-            {
-                RectTransform p = parent as RectTransform;
-                return p != null ? p.rect.size : new Vector2(Screen.width, Screen.height);
-            }
-        }
 
         public Rect rect
         {
             get
             {
-                Vector2 size = sizeDelta + Vector2.Scale(anchorMax - anchorMin, ParentSize);
+                Vector2 size = sizeDelta;
                 return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
             }
         }
@@ -135,9 +123,8 @@ namespace UnityEngine
 
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
-            Vector2 stretch = Vector2.Scale(anchorMax - anchorMin, ParentSize);
             Vector2 s = sizeDelta;
-            if (axis == Axis.Horizontal) s.x = size - stretch.x; else s.y = size - stretch.y;
+            if (axis == Axis.Horizontal) s.x = size; else s.y = size;
             sizeDelta = s;
         }
     }

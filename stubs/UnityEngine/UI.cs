@@ -104,9 +104,6 @@ namespace UnityEngine.UI
 
     public class ScrollRect : MonoBehaviour
     {
-        public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
-
         public void StopMovement() { }
     }
 }

@@ -114,7 +114,7 @@ namespace XLua
             return End(top, args.Length, ret);
         }
 
-        // Calls one of the Lua helpers (get, set, path) under pcall.
+        // Calls one of the Lua helpers (set, path) under pcall.
         internal object[] CallHelper(string name, Type ret, params object[] args)
         {
             int top = Begin(args.Length);
@@ -131,8 +131,7 @@ namespace XLua
 
     public enum LuaTypes
     {
-        LUA_TNONE = -1, LUA_TNIL = 0, LUA_TBOOLEAN = 1, LUA_TLIGHTUSERDATA = 2, LUA_TNUMBER = 3, LUA_TSTRING = 4,
-        LUA_TTABLE = 5, LUA_TFUNCTION = 6, LUA_TUSERDATA = 7, LUA_TTHREAD = 8
+        LUA_TBOOLEAN = 1, LUA_TNUMBER = 3, LUA_TSTRING = 4
     }
 
     [AttributeUsage(AttributeTargets.Method)]

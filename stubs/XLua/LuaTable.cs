@@ -37,8 +37,6 @@ namespace XLua
 
         public void Set<TKey, TValue>(TKey key, TValue value) => luaEnv.CallHelper("set", null, this, key, value);
 
-        public TValue Get<TKey, TValue>(TKey key) => Result<TValue>(luaEnv.CallHelper("get", typeof(TValue), this, key));
-
         // Value at a dotted path ("A.B.C"), converted to T (a Lua function to any delegate type).
         public T GetInPath<T>(string path) => Result<T>(luaEnv.CallHelper("path", typeof(T), this, path));
 

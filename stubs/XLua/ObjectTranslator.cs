@@ -64,7 +64,6 @@ function H.path(t, p)
   end
   return t
 end
-function H.get(t, k) return t[k] end
 function H.set(t, k, v) t[k] = v end
 function H.tb(e) return debug.traceback(tostring(e), 2) end
 log = wrap(log)
