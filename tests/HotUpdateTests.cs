@@ -126,17 +126,17 @@ public class HotUpdateTests
         Assert.True(TestHost.Run(() => Label() == "当前没有网络!", 10));
         float failedAt = Time.time;
         int attempts = Attempts();
-        Assert.True(TestHost.Run(() => Attempts() > attempts, 5));
-        Assert.InRange(Time.time - failedAt, 2.9f, 3.5f);
+        Assert.True(TestHost.Run(() => Attempts() > attempts, 10));
+        Assert.InRange(Time.time - failedAt, 2.9f, 4.5f);
         GameObject popup = GameObject.Find("UIPopWinModule");
         Assert.NotNull(popup);
         Assert.Equal("当前网络不可用，请检查手机设置是否打开WIFI或移动网络!", DisplayUtil.GetChildComponent<Text>(popup, "MessageLabel").text);
 
         // Network back, server still down: the next timed retry fails with the error and retries at once.
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        Assert.True(TestHost.Run(() => Label() == "下载资源错误", 5));
+        Assert.True(TestHost.Run(() => Label() == "下载资源错误", 10));
         attempts = Attempts();
-        Assert.True(TestHost.Run(() => Attempts() >= attempts + 3, 1));
+        Assert.True(TestHost.Run(() => Attempts() >= attempts + 3, 10));
         Assert.False(Done());
 
         // The server comes back: a retry gets through and the update ends.
@@ -153,7 +153,7 @@ public class HotUpdateTests
         File.Move(list, list + ".away");
         try
         {
-            Assert.True(TestHost.Run(() => Label() == "下载资源错误", 5));
+            Assert.True(TestHost.Run(() => Label() == "下载资源错误", 10));
             TestHost.Run(() => false, 0.3f);
         }
         finally

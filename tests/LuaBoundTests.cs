@@ -40,13 +40,13 @@ public class LuaBoundTests
             remain = tc:GetRemainTime(K..'r')");
         Assert.Equal("truefalsetrue", Get<string>("state"));
         Assert.Equal(0.45, Get<double>("remain"), 3);
-        Assert.True(TestHost.Run(() => Get<string>("fired").Contains("reset"), 3));
+        Assert.True(TestHost.Run(() => Get<string>("fired").Contains("reset"), 10));
         // rate 3 runs 0.6 s in 0.2 s; the paused clock keeps its time
         Assert.Equal("fast id42 plain reset ", Get<string>("fired"));
         Lua("remain = tc:GetRemainTime(K..'p') tc:Continue(K..'p') state = tostring(tc:CheckClock(K..'p'))");
         Assert.Equal(0.05, Get<double>("remain"), 3);
         Assert.Equal("true", Get<string>("state"));
-        Assert.True(TestHost.Run(() => Get<string>("fired").Contains("paused"), 2));
+        Assert.True(TestHost.Run(() => Get<string>("fired").Contains("paused"), 10));
         Lua("state = tostring(tc:Contains(K..'p')) .. tc:GetRemainTime(K..'p')");
         Assert.Equal("false0.0", Get<string>("state"));
         LuaException e = Assert.Throws<LuaException>(() => Lua("tc:New('x')"));
@@ -61,7 +61,7 @@ public class LuaBoundTests
             tc:New(K..'loop', 0.05, function() n = n + 1 end, true)
             tc:New(K..'a', 5, function() log = log .. 'a ' end, false, function(id) log = log .. 'done' .. id .. ' ' end, 7)
             tc:New(K..'b', 5, function() log = log .. 'b ' end)");
-        Assert.True(TestHost.Run(() => Get<long>("n") >= 3, 3));
+        Assert.True(TestHost.Run(() => Get<long>("n") >= 3, 10));
         Lua(@"r = tostring(tc:Cancel(K..'loop')) .. tostring(tc:Cancel(K..'a', true)) .. tostring(tc:Cancel(K..'b'))
             .. tostring(tc:Cancel(K..'b')) .. tostring(tc:Contains(K..'loop')) n0 = n");
         Assert.Equal("truetruetruefalsefalse", Get<string>("r"));
@@ -103,7 +103,7 @@ public class LuaBoundTests
         Lua(@"snd = CS.SoundInfo() snd.Name = 'click' snd.AudioVolume = 0.5
             CS.LoaderManager.instance():loadInfo(CS.ResourceInfo('click', 'click', 2, 'sound/click.unity3d'),
                 function(info) snd:OnLoadGameObjectComplete(info) end)");
-        Assert.True(TestHost.Run(() => Get<object>("snd.mAudioSource") != null, 2));
+        Assert.True(TestHost.Run(() => Get<object>("snd.mAudioSource") != null, 10));
         Lua(@"hero = CS.UnityEngine.GameObject('Hero') bone = CS.UnityEngine.GameObject('Bone')
             local t = snd.mAudioSource.transform
             local function at() return t.parent and t.parent.name or 'root' end

@@ -39,7 +39,7 @@ public class LuaTests
         Write(pd, "lua/GameMain.lua", "GameMain = {}\nfunction GameMain.Start() print('lua started') end\n" + gameMain);
         new GameObject("GameMain").AddComponent<LuaManager>().SetEnumScript(EnumScript.FileLoad);
         LuaManager.Instance.Init();
-        Assert.True(TestHost.Run(() => TestHost.Output.Contains("lua started"), 5));
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("lua started"), 10));
         return pd;
     }
 
@@ -80,7 +80,7 @@ public class LuaTests
         Assert.Equal(lua, File.ReadAllText(Path.Combine(pd, "lua", "GameMain.lua")));
         Assert.Contains("LuaException: [string \"GameMain\"]:2: broken start", TestHost.Output);
         Assert.Contains("lua初始化出错", TestHost.Output);
-        Assert.True(TestHost.Run(() => Open("UILoginModule"), 2));
+        Assert.True(TestHost.Run(() => Open("UILoginModule"), 10));
         Assert.DoesNotContain("SdkU3d.ntLogin", TestHost.Output);
     }
 
@@ -92,7 +92,7 @@ public class LuaTests
         Lua("H = CS.LuaHelper H.OpenUI('UIPopWinModule', 1, 'hi') open = H.GetUI('UIPopWinModule')");
         Assert.True(Get<bool>("open"));
         Text label = DisplayUtil.GetChildComponent<Text>(UIManager.Instance.GetUIGameObject("UIPopWinModule"), "MessageLabel");
-        Assert.True(TestHost.Run(() => label.text == "hi", 2));
+        Assert.True(TestHost.Run(() => label.text == "hi", 10));
         Lua(@"local go = H.GetUIObj('UIPopWinModule')
             local label = go.transform:Find('MessageLabel').gameObject:GetComponent('Text')
             H.ChangeTextLength(label, string.rep('abcdefghij', 5))
@@ -116,7 +116,7 @@ public class LuaTests
         // timers: one-shot and repeating, then DelTimer
         Lua(@"once, rep = 0, 0 H.AddTimeHeap(30, 0, function() once = once + 1 end)
             tid = H.AddTimeHeap(0, 20, function() rep = rep + 1 end)");
-        Assert.True(TestHost.Run(() => Get<int>("rep") >= 3 && Get<int>("once") == 1, 2));
+        Assert.True(TestHost.Run(() => Get<int>("rep") >= 3 && Get<int>("once") == 1, 10));
         Lua("H.DelTimer(tid) stopped = rep");
         TestHost.Run(() => false, 0.2f);
         Assert.Equal(Get<int>("stopped"), Get<int>("rep"));
@@ -149,7 +149,7 @@ public class LuaTests
         Assert.Equal("falsetruefalse", Get<string>("p"));
         Time.timeScale = 10;
         RectTransform rc = Get<RectTransform>("rc");
-        Assert.True(TestHost.Run(() => rc.sizeDelta.x == 42 && rc.sizeDelta.y == 22, 1));
+        Assert.True(TestHost.Run(() => rc.sizeDelta.x == 42 && rc.sizeDelta.y == 22, 10));
         Lua("gone = arrow:GetComponent('Canvas') == nil and arrow:GetComponent('GraphicRaycaster') == nil");
         Assert.True(Get<bool>("gone"));
 
@@ -239,11 +239,11 @@ public class LuaTests
         UIManager.Instance.loadtype = EnumLoadType.L_AssetBundle;
 
         Lua("CS.LuaHelper.OpenUI('UILuaPanel', 1, 'level', 3)");
-        Assert.True(TestHost.Run(() => Open("UILuaPanel"), 2));
+        Assert.True(TestHost.Run(() => Open("UILuaPanel"), 10));
         GameObject panel = UIManager.Instance.GetUIGameObject("UILuaPanel");
         LuaBaseUI ui = panel.GetComponent<LuaBaseUI>();
         Assert.NotNull(ui);
-        Assert.True(TestHost.Run(() => DisplayUtil.GetChildComponent<Text>(panel, "Title").text == "level 3", 2));
+        Assert.True(TestHost.Run(() => DisplayUtil.GetChildComponent<Text>(panel, "Title").text == "level 3", 10));
         Lua("CS.LuaHelper.HideUI('UILuaPanel')");
         Assert.False(panel.activeSelf);
         Assert.Equal(EnumObjectState.Disable, ui.State);

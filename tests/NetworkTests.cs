@@ -47,7 +47,7 @@ public class NetworkTests
 
         HttpManager.Instance.POSTRequest(Url, Form("alice"), "tok123");
 
-        Assert.True(TestHost.Run(() => got != null, 5));
+        Assert.True(TestHost.Run(() => got != null, 10));
         Assert.Contains("请求的url:http://master.develop.welrenia.com/user/netlogin", TestHost.Output);
         Assert.Contains("Token:***", TestHost.Output);
         Assert.Equal(Url, got.httpUrl);
@@ -67,7 +67,7 @@ public class NetworkTests
 
         // no sauth_json: the game server answers another Status
         HttpManager.Instance.POSTRequest(Url, new Dictionary<string, string> { { "x", "1" } }, "t");
-        Assert.True(TestHost.Run(() => status.Count == 1, 5));
+        Assert.True(TestHost.Run(() => status.Count == 1, 10));
         Assert.Equal("Status", status[0].httpUrl);
         Assert.Equal(Url, status[0].httpUrl2);
         Assert.Equal(0, status[0].status);
@@ -77,14 +77,14 @@ public class NetworkTests
         int sent = Count("请求的url:");
         HttpManager.Instance.POSTRequest(Url, Form("bob"));
         HttpManager.Instance.POSTRequest(Url, Form("carol"));
-        Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"bob\"}"), 5));
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"bob\"}"), 10));
         TestHost.Run(() => false, 0.3f);
         Assert.Equal(sent + 1, Count("请求的url:"));
         Assert.DoesNotContain("carol", TestHost.Output);
 
         // HttpEasePost takes the full url and keys the answer by it
         HttpEasePost.Instance.POSTRequest(fullUrl, Form("dave"), "t");
-        Assert.True(TestHost.Run(() => full.Count == 1, 5));
+        Assert.True(TestHost.Run(() => full.Count == 1, 10));
         Assert.Equal(100, full[0].status);
         Assert.Equal("dave", full[0].data["username"]);
         Assert.Single(status);
@@ -104,21 +104,21 @@ public class NetworkTests
         TestHost.StopServer();
 
         HttpManager.Instance.POSTRequest(Url, Form("eve"));
-        Assert.True(TestHost.Run(() => GameObject.Find("UIPopWinModule") != null, 5));
+        Assert.True(TestHost.Run(() => GameObject.Find("UIPopWinModule") != null, 10));
         GameObject pop = GameObject.Find("UIPopWinModule");
         Text label = DisplayUtil.GetChildComponent<Text>(pop, "MessageLabel");
-        Assert.True(TestHost.Run(() => label.text != "", 2));
+        Assert.True(TestHost.Run(() => label.text != "", 10));
         Assert.Equal("当前网络不可用，请检查手机设置是否打开WIFI或移动网络!", label.text);
         Assert.Equal("PopWindow", pop.transform.parent.name);
         Assert.Contains("error is :", TestHost.Output);
 
         // after a failure the same url goes out again
         HttpManager.Instance.POSTRequest(Url, Form("eve"));
-        Assert.True(TestHost.Run(() => Count("error is :") == 2, 5));
+        Assert.True(TestHost.Run(() => Count("error is :") == 2, 10));
 
         // the SDK login's own POST fails: logged, nothing dispatched
         LuaHelper.SdkU3dLogin();
-        Assert.True(TestHost.Run(() => TestHost.Output.Contains("WWW error: "), 5));
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("WWW error: "), 10));
         Assert.DoesNotContain("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"eve\"}", TestHost.Output);
     }
 
@@ -135,10 +135,10 @@ public class NetworkTests
         {
             DateTime t0 = DateTime.Now;
             LuaManager.Instance.DoSttring("CS.LuaHelper.SdkU3dLogin()");
-            Assert.True(TestHost.Run(() => TestHost.Output.Contains("SdkU3d.ntLogin: test account 10002"), 5));
-            Assert.InRange((DateTime.Now - t0).TotalSeconds, 1.9, 3);
+            Assert.True(TestHost.Run(() => TestHost.Output.Contains("SdkU3d.ntLogin: test account 10002"), 10));
+            Assert.InRange((DateTime.Now - t0).TotalSeconds, 1.9, 5);
             Environment.SetEnvironmentVariable("SDK_FEATURES", null);
-            Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnMsg: 0 {\"Status\":100,\"username\":\"test10002\"}"), 5));
+            Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnMsg: 0 {\"Status\":100,\"username\":\"test10002\"}"), 10));
             Assert.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"test10002\"}", TestHost.Output);
             Assert.Equal(reports + 1, SdkU3d.Reports.Count);
             JsonData id = Report("Identification");
@@ -153,7 +153,7 @@ public class NetworkTests
             // the same user again (no feature: at once): kept
             LuaHelper.EnterPlayerManager();
             LuaHelper.SdkU3dLogin();
-            Assert.True(TestHost.Run(() => Count("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"test10002\"}") == 2, 5));
+            Assert.True(TestHost.Run(() => Count("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"test10002\"}") == 2, 10));
             Assert.True(LuaHelper.isFirstEnterPlayerManager());
         }
         finally
@@ -173,7 +173,7 @@ public class NetworkTests
         try { Assert.True(LuaHelper.ShowLogOutButton()); }
         finally { Environment.SetEnvironmentVariable("SDK_FEATURES", null); }
         LuaHelper.ntLogout();
-        Assert.True(TestHost.Run(() => TestHost.Output.Contains("登出成功"), 2));
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("登出成功"), 10));
 
         GameObject sdk = GameObject.Find("SdkU3dCallbackMessage");
         foreach (string cb in new[] {

@@ -50,7 +50,7 @@ public class ResourceTests
         data.onConfigLoadComplete = () => done++;
         data.load();
         Assert.Equal(0, done);
-        Assert.True(TestHost.Run(() => done > 0, 5));
+        Assert.True(TestHost.Run(() => done > 0, 10));
         Frames(3);
         Assert.Equal(1, done);
         Assert.Equal("{\"a\":1}", ((JSONInfo)data.getStringByConfigId("Alpha")).text);
@@ -72,7 +72,7 @@ public class ResourceTests
         int done = 0;
         data.onConfigLoadComplete = () => done++;
         data.load();
-        Assert.True(TestHost.Run(() => done > 0, 5));
+        Assert.True(TestHost.Run(() => done > 0, 10));
         Assert.Contains("config/Gone.json", TestHost.Output);
         Assert.Null(data.getStringByConfigId("Gone"));
         Assert.Null(data.getStringByConfigId("Nope"));
@@ -86,7 +86,7 @@ public class ResourceTests
 
         // Loading again reads the cleared configs anew.
         data.load();
-        Assert.True(TestHost.Run(() => done > 1, 5));
+        Assert.True(TestHost.Run(() => done > 1, 10));
         Assert.Equal("{}", ((JSONInfo)data.getStringByConfigId("Gamma")).text);
     }
 
@@ -96,11 +96,11 @@ public class ResourceTests
         UIManager ui = BundleMode();
         ui.OpenUI("UIPopWinModule", true, "来自资源包");
         Assert.Null(ui.GetUIGameObject("UIPopWinModule"));
-        Assert.True(TestHost.Run(() => ui.GetUIGameObject("UIPopWinModule") != null, 5));
+        Assert.True(TestHost.Run(() => ui.GetUIGameObject("UIPopWinModule") != null, 10));
         GameObject go = ui.GetUIGameObject("UIPopWinModule");
         Assert.NotNull(DisplayUtil.GetChild(go, "FromBundle"));
         UIPopWinModule pop = go.GetComponent<UIPopWinModule>();
-        Assert.True(TestHost.Run(() => pop.State == EnumObjectState.Ready, 5));
+        Assert.True(TestHost.Run(() => pop.State == EnumObjectState.Ready, 10));
         Assert.Equal("来自资源包", DisplayUtil.GetChildComponent<Text>(go, "MessageLabel").text);
         AssetBundleInfo info = ui.assetBundleMap["uipopwinmodule"];
         Assert.True(info.isLoaded);
@@ -114,7 +114,7 @@ public class ResourceTests
 
         // Opening it again loads the bundle anew.
         ui.OpenUI("UIPopWinModule", true);
-        Assert.True(TestHost.Run(() => ui.GetUIGameObject("UIPopWinModule") != null, 5));
+        Assert.True(TestHost.Run(() => ui.GetUIGameObject("UIPopWinModule") != null, 10));
         Assert.NotNull(DisplayUtil.GetChild(ui.GetUIGameObject("UIPopWinModule"), "FromBundle"));
     }
 

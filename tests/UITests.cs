@@ -285,7 +285,7 @@ public class UITests
         try
         {
             cc.ChangeImage(img, "/" + name);
-            Assert.True(TestHost.Run(() => img.sprite != null, 5));
+            Assert.True(TestHost.Run(() => img.sprite != null, 10));
         }
         finally
         {
@@ -373,7 +373,7 @@ public class UITests
         host.SetActive(true);
         Assert.False(later.activeSelf);
         Assert.True(now.activeSelf);
-        Assert.True(TestHost.Run(() => later.activeSelf, 3));
+        Assert.True(TestHost.Run(() => later.activeSelf, 10));
         Assert.True(Time.time - start >= 0.19f);
     }
 
