@@ -116,7 +116,8 @@ public class GridAndLoop : MonoBehaviour
         float viewHalf = (Vertical ? viewSize.y : viewSize.x) / 2;
         float center = (Vertical ? pos.y : -pos.x) + viewHalf;
         float cell = CellAlong;
-        float extent = (mChildren.Count + Count - 1) / Count * cell;
+        int lines = (mChildren.Count + Count - 1) / Count;
+        float extent = lines * cell;
         for (int i = 0; i < mChildren.Count; i++)
         {
             Transform child = mChildren[i];
@@ -126,7 +127,6 @@ public class GridAndLoop : MonoBehaviour
             float dist = (line + 0.5f) * cell - center;
             //移出视野一半长度以上的子物体移到另一端
             int step = dist > extent / 2 ? -1 : (dist < -extent / 2 ? 1 : 0);
-            int lines = (mChildren.Count + Count - 1) / Count;
             int oldLine = line;
             while (step != 0 && InRange((line + step * lines) * Count + index))
             {

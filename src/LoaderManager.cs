@@ -5,17 +5,11 @@ using UnityEngine;
 /// <summary>
 /// 资源加载：在之后的帧里于主线程加载，完成后回调同一个info
 /// </summary>
-public class LoaderManager
+public class LoaderManager : Singleton<LoaderManager>
 {
-    private static LoaderManager _instance;
-
     public static LoaderManager instance()
     {
-        if (_instance == null)
-        {
-            _instance = new LoaderManager();
-        }
-        return _instance;
+        return Instance;
     }
 
     public void loadInfo(ResourceInfo info, Action<ResourceInfo> onLoaded)

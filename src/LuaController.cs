@@ -3,17 +3,11 @@ using System;
 /// <summary>
 /// 把服务器消息转给Lua
 /// </summary>
-public class LuaController
+public class LuaController : Singleton<LuaController>
 {
-    private static LuaController _instance;
-
     public static LuaController instance()
     {
-        if (_instance == null)
-        {
-            _instance = new LuaController();
-        }
-        return _instance;
+        return Instance;
     }
 
     /// <summary>

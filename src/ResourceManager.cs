@@ -40,24 +40,18 @@ public class ResourceManager
         foreach (object item in list)
         {
             Dictionary<string, object> entry = item as Dictionary<string, object>;
-            if (entry == null || Read(entry, "id") != id)
+            if (entry == null || entry.readString("id") != id)
             {
                 continue;
             }
-            int type = Convert.ToInt32(Read(entry, "type") ?? "2");
-            string name = Read(entry, "name") ?? id;
+            int type = Convert.ToInt32(entry.readString("type") ?? "2");
+            string name = entry.readString("name") ?? id;
             if (type == 1)
             {
-                return new JSONInfo(id, name, type, Read(entry, "url"));
+                return new JSONInfo(id, name, type, entry.readString("url"));
             }
-            return new ResourceInfo(id, name, type, Read(entry, "url"));
+            return new ResourceInfo(id, name, type, entry.readString("url"));
         }
         return null;
-    }
-
-    private static string Read(Dictionary<string, object> entry, string key)
-    {
-        object value;
-        return entry.TryGetValue(key, out value) && value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : null;
     }
 }

@@ -39,13 +39,14 @@ namespace BrivoRix.Unity3d
         {
             string uid = Environment.GetEnvironmentVariable("SDK_TEST_UID");
             if (string.IsNullOrEmpty(uid)) uid = "10001";
+            string user = "test" + uid, session = "session-" + uid;
             JsonData sauth = new JsonData();
-            sauth["username"] = "test" + uid;
+            sauth["username"] = user;
             sauth["uid"] = uid;
-            sauth["session"] = "session-" + uid;
+            sauth["session"] = session;
             setPropStr("UIN", uid);
-            setPropStr("SESSION", "session-" + uid);
-            setPropStr("USR_NAME", "test" + uid);
+            setPropStr("SESSION", session);
+            setPropStr("USR_NAME", user);
             setPropStr("SAUTH_JSON", sauth.ToJson());
             Debug.Log("SdkU3d.ntLogin: test account " + uid);
             Callback("OnLoginDone");

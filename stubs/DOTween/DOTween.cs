@@ -50,6 +50,8 @@ namespace DG.Tweening
             if (onUpdate != null) onUpdate();
             return done;
         }
+
+        internal static float Lerp(float from, float to, double p) => (float)(from + (to - from) * p);
     }
 
     public class Tweener : Tween
@@ -91,7 +93,7 @@ namespace DG.Tweening
             Tweener t = new Tweener();
             Vector2 from = default(Vector2);
             t.Init(null, duration, () => from = getter(),
-                p => setter(new Vector2((float)(from.x + (endValue.x - from.x) * p), (float)(from.y + (endValue.y - from.y) * p))));
+                p => setter(new Vector2(Tween.Lerp(from.x, endValue.x, p), Tween.Lerp(from.y, endValue.y, p))));
             return t;
         }
     }
@@ -104,8 +106,8 @@ namespace DG.Tweening
             Tweener t = new Tweener();
             Vector3 from = default(Vector3);
             t.Init(target, duration, () => from = target.localEulerAngles,
-                p => target.localEulerAngles = new Vector3((float)(from.x + (endValue.x - from.x) * p),
-                    (float)(from.y + (endValue.y - from.y) * p), (float)(from.z + (endValue.z - from.z) * p)));
+                p => target.localEulerAngles = new Vector3(Tween.Lerp(from.x, endValue.x, p),
+                    Tween.Lerp(from.y, endValue.y, p), Tween.Lerp(from.z, endValue.z, p)));
             return t;
         }
     }

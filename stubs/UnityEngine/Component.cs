@@ -31,16 +31,12 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            if (this is Transform)
-            {
-                Debug.LogError("Destroying the Transform component is not allowed; destroy the GameObject instead");
-                return;
-            }
-            Behaviour b = this as Behaviour;
-            if (b != null) b.Finish();
-            destroyed = true;
+            Finish();
             if (go != null) go.components.Remove(this);
         }
+
+        // Destruction of this component (also as part of its GameObject's); Behaviour adds its messages.
+        internal virtual void Finish() => destroyed = true;
     }
 
     public class Behaviour : Component
@@ -64,7 +60,7 @@ namespace UnityEngine
                 awoken = true;
                 Messages.Send(this, "Awake");
             }
-            if (!enableCalled && !destroyed && go.activeInHierarchy)
+            if (!enableCalled && isActiveAndEnabled)
             {
                 enableCalled = true;
                 Messages.Send(this, "OnEnable");
@@ -83,11 +79,12 @@ namespace UnityEngine
         }
 
         // Destruction: OnDisable if enabled, OnDestroy if it ever woke.
-        internal void Finish()
+        internal override void Finish()
         {
             Deactivate();
             if (awoken) Messages.Send(this, "OnDestroy");
             awoken = false;
+            base.Finish();
         }
     }
 }

@@ -18,15 +18,11 @@ namespace UnityEngine
 
     public sealed class Coroutine : YieldInstruction
     {
-        internal enum Wait { NextFrame, Seconds, EndOfFrame, Until }
-
         internal MonoBehaviour owner;
         internal string method;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal bool done;
-        internal Wait wait;
-        internal float resumeAt;
-        internal Func<bool> until;
+        internal bool done, endOfFrame;
+        internal Func<bool> until;              // resume once true (null: the next frame)
         internal int setInFrame;
     }
 
@@ -44,7 +40,13 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
         {
-            if (routine == null || !owner.CanRun("Coroutine")) return null;
+            if (routine == null) return null;
+            if (!owner.isActiveAndEnabled)
+            {
+                Debug.LogError((method == null ? "Coroutine" : "Coroutine '" + method + "'")
+                    + " couldn't be started because the game object '" + owner.name + "' is inactive!");
+                return null;
+            }
             Coroutine co = new Coroutine { owner = owner, method = method };
             co.stack.Push(routine);
             routines.Add(co);
@@ -82,23 +84,17 @@ namespace UnityEngine
                     continue;
                 }
                 co.setInFrame = EngineLoop.frameCount;
-                co.wait = Coroutine.Wait.NextFrame;
+                co.endOfFrame = y is WaitForEndOfFrame;
+                co.until = null;
                 if (y is WaitForSeconds)
                 {
-                    co.wait = Coroutine.Wait.Seconds;
-                    co.resumeAt = Time.time + ((WaitForSeconds)y).seconds;
+                    float at = Time.time + ((WaitForSeconds)y).seconds;
+                    co.until = () => Time.time >= at;
                 }
-                else if (y is WaitForEndOfFrame) co.wait = Coroutine.Wait.EndOfFrame;
-                else if (y is WWW) Until(co, () => ((WWW)y).isDone);
+                else if (y is WWW) co.until = () => ((WWW)y).isDone;
                 return;
             }
             routines.Remove(co);
-        }
-
-        static void Until(Coroutine co, Func<bool> condition)
-        {
-            co.wait = Coroutine.Wait.Until;
-            co.until = condition;
         }
 
         // Resumes the coroutines whose wait is over (not those that yielded during this frame).
@@ -107,19 +103,9 @@ namespace UnityEngine
             foreach (Coroutine co in routines.ToArray())
             {
                 if (co.done) continue;
-                if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy)
-                {
-                    End(co);
-                    continue;
-                }
-                bool ready;
-                if (endOfFrame) ready = co.wait == Coroutine.Wait.EndOfFrame;
-                else if (co.setInFrame >= EngineLoop.frameCount) ready = false;
-                else if (co.wait == Coroutine.Wait.NextFrame) ready = true;
-                else if (co.wait == Coroutine.Wait.Seconds) ready = Time.time >= co.resumeAt;
-                else if (co.wait == Coroutine.Wait.Until) ready = co.until();
-                else ready = false;
-                if (ready) Step(co);
+                if (!co.owner.isActiveAndEnabled) End(co);
+                else if (co.endOfFrame == endOfFrame && (endOfFrame || co.setInFrame < EngineLoop.frameCount && (co.until == null || co.until())))
+                    Step(co);
             }
         }
 

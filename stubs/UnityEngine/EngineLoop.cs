@@ -82,9 +82,8 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed && go.transform.parent == null) go.DestroyNow();
+                if (go.transform.parent == null) go.DestroyNow();
             foreach (GameObject go in objects.ToArray()) go.DestroyNow();
-            objects.Clear();
             behaviours.Clear();
             toDestroy.Clear();
             Scheduler.Clear();

@@ -111,7 +111,7 @@ namespace UnityEngine
         {
             int slash = name.IndexOf('/');
             string head = slash < 0 ? name : name.Substring(0, slash);
-            foreach (GameObject go in EngineLoop.objects.ToArray())
+            foreach (GameObject go in EngineLoop.objects)
             {
                 if (go.name != head || !go.activeInHierarchy) continue;
                 if (slash < 0) return go;
@@ -211,12 +211,7 @@ namespace UnityEngine
         static void DestroyTree(GameObject go)
         {
             foreach (Transform child in go.tr.children.ToArray()) DestroyTree(child.gameObject);
-            foreach (Component c in go.components.ToArray())
-            {
-                Behaviour b = c as Behaviour;
-                if (b != null) b.Finish();
-                c.destroyed = true;
-            }
+            foreach (Component c in go.components.ToArray()) c.Finish();
             go.destroyed = true;
             EngineLoop.objects.Remove(go);
         }

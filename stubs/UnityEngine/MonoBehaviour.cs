@@ -24,7 +24,6 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started! (" + GetType().Name + ")");
                 return null;
             }
-            if (!CanRun("Coroutine '" + methodName + "'")) return null;
             return Scheduler.Start(this, (IEnumerator)Messages.Run(m, this, null), methodName);
         }
 
@@ -32,28 +31,13 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            AddTimer(methodName, time, repeatRate > 0 ? repeatRate : -1);
-        }
-
-        public void CancelInvoke(string methodName) => Scheduler.CancelInvoke(this, methodName);
-
-        void AddTimer(string methodName, float time, float rate)
-        {
             if (Messages.Find(GetType(), methodName, 0) == null)
                 Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
             else
-                Scheduler.AddTimer(this, methodName, time, rate);
+                Scheduler.AddTimer(this, methodName, time, repeatRate);
         }
 
-        internal bool CanRun(string what)
-        {
-            if (destroyed || go == null || !go.activeInHierarchy)
-            {
-                Debug.LogError(what + " couldn't be started because the game object '" + name + "' is inactive!");
-                return false;
-            }
-            return true;
-        }
+        public void CancelInvoke(string methodName) => Scheduler.CancelInvoke(this, methodName);
     }
 
     // Finds and runs message methods by name. An exception thrown inside is logged, as the engine does.

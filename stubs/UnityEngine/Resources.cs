@@ -102,8 +102,6 @@ namespace UnityEngine
 
     internal static class Prefab
     {
-        static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-
         internal static GameObject Build(string name, string text)
         {
             GameObject root = new GameObject(name, true, new RectTransform());
@@ -141,31 +139,12 @@ namespace UnityEngine
         // UnityEngine.<name>, UnityEngine.UI.<name>, else a type of that (full) name in any loaded assembly.
         static Type FindType(string name)
         {
-            Type t;
-            if (types.TryGetValue(name, out t)) return t;
             Assembly engine = typeof(Object).Assembly;
-            t = engine.GetType("UnityEngine." + name) ?? engine.GetType("UnityEngine.UI." + name) ?? Search(name);
+            Type t = engine.GetType("UnityEngine." + name) ?? engine.GetType("UnityEngine.UI." + name);
             if (t == null)
-            {
-                Assembly entry = Assembly.GetEntryAssembly();
-                if (entry != null)
-                    foreach (AssemblyName a in entry.GetReferencedAssemblies())
-                        try { Assembly.Load(a); } catch (Exception) { }
-                t = Search(name);
-            }
-            if (t != null && !typeof(Component).IsAssignableFrom(t)) t = null;
-            if (t != null) types[name] = t;
-            return t;
-        }
-
-        static Type Search(string name)
-        {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = a.GetType(name);
-                if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
-            }
-            return null;
+                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                    if ((t = a.GetType(name)) != null) break;
+            return t != null && typeof(Component).IsAssignableFrom(t) ? t : null;
         }
     }
 }

@@ -55,7 +55,7 @@ namespace UnityEngine
             if (parentT != null) parentT.children.Remove(this);
             parentT = parent;
             if (parent != null) parent.children.Add(this);
-            if (was != go.activeInHierarchy && go.activeSelf) GameObject.SetLive(go, !was);
+            if (was != go.activeInHierarchy) GameObject.SetLive(go, !was);
         }
 
         // A direct child by name, or a descendant by a path "A/B".
@@ -79,6 +79,12 @@ namespace UnityEngine
             t.parentT = null;
             t.children = new List<Transform>();
             return t;
+        }
+
+        // Only its GameObject's destruction ends a Transform.
+        internal override void DestroyNow()
+        {
+            if (!destroyed) Debug.LogError("Destroying the Transform component is not allowed; destroy the GameObject instead");
         }
     }
 

@@ -95,9 +95,8 @@ namespace UnityEngine.UI
         internal static List<Toggle> All()
         {
             List<Toggle> list = new List<Toggle>();
-            foreach (GameObject go in EngineLoop.objects)
-                foreach (Component c in go.components)
-                    if (c is Toggle && !c.destroyed) list.Add((Toggle)c);
+            foreach (Behaviour b in EngineLoop.behaviours)
+                if (b is Toggle && !b.destroyed) list.Add((Toggle)b);
             return list;
         }
     }

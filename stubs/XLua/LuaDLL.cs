@@ -36,18 +36,16 @@ namespace XLua.LuaDLL
         // function's two results, and the Lua-side wrapper around every C# function raises the error.
         public static int luaL_error(IntPtr L, string message) => ObjectTranslator.Error(KLua.FromIntPtr(L), message);
 
-        static long ToLong(KLua l, int i) => l.IsInteger(i) ? l.ToInteger(i) : (long)l.ToNumber(i);
+        internal static long ToLong(KLua l, int i) => l.IsInteger(i) ? l.ToInteger(i) : (long)l.ToNumber(i);
 
         // The rapidjson module: decode(string) -> Lua value, encode(value) -> string.
-        static readonly lua_CSFunction decode = Decode, encode = Encode;
-
         public static int LoadRapidJson(IntPtr L)
         {
             KLua l = KLua.FromIntPtr(L);
             ObjectTranslator t = ObjectTranslatorPool.Instance.Find(L);
             l.NewTable();
-            l.PushString("decode"); t.PushFunction(l, decode); l.RawSet(-3);
-            l.PushString("encode"); t.PushFunction(l, encode); l.RawSet(-3);
+            t.SetFn(l, "decode", Decode);
+            t.SetFn(l, "encode", Encode);
             return 1;
         }
 
@@ -128,7 +126,7 @@ namespace XLua.LuaDLL
                     }
                     w.WriteEndObject();
                     break;
-                case LuaType.Nil: case LuaType.None: case LuaType.LightUserData: w.WriteNullValue(); break;
+                case LuaType.Nil: case LuaType.None: w.WriteNullValue(); break;
                 default: throw new InvalidOperationException("cannot encode a " + l.TypeName(i));
             }
         }

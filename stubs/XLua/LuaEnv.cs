@@ -47,9 +47,7 @@ namespace XLua
             L.PushGlobalTable();
             L.PushString("package"); L.RawGet(-2);
             L.PushString("preload"); L.RawGet(-2);
-            L.PushString(name);
-            translator.PushFunction(L, initer);
-            L.RawSet(-3);
+            translator.SetFn(L, name, initer);
             L.SetTop(top);
         }
 
@@ -60,12 +58,7 @@ namespace XLua
         public object[] DoString(byte[] chunk, string chunkName = "chunk", LuaTable env = null)
         {
             int top = Begin(0);
-            if (L.LoadBuffer(StripBom(chunk), chunkName) != LuaStatus.OK)
-            {
-                string message = L.ToString(-1, false);
-                L.SetTop(top);
-                throw new LuaException(message);
-            }
+            if (L.LoadBuffer(StripBom(chunk), chunkName) != LuaStatus.OK) throw Fail(top);
             if (env != null)
             {
                 env.Push(L);
@@ -90,12 +83,7 @@ namespace XLua
         // Protected call of the function above nargs arguments; the first result converts to ret.
         object[] End(int top, int nargs, Type ret)
         {
-            if (L.PCall(nargs, -1, top + 1) != LuaStatus.OK)
-            {
-                string message = L.ToString(-1, false);
-                L.SetTop(top);
-                throw new LuaException(message);
-            }
+            if (L.PCall(nargs, -1, top + 1) != LuaStatus.OK) throw Fail(top);
             var r = new object[L.GetTop() - top - 1];
             try
             {
@@ -105,20 +93,20 @@ namespace XLua
             return r;
         }
 
-        internal object[] Call(LuaBase f, object[] args, Type ret)
+        // The error message on top as a LuaException; the stack back at top.
+        LuaException Fail(int top)
+        {
+            string message = L.ToString(-1, false);
+            L.SetTop(top);
+            return new LuaException(message);
+        }
+
+        // Calls f (a LuaBase, or the name of a Lua helper: set, path) under pcall.
+        internal object[] Call(object f, Type ret, params object[] args)
         {
             args = args ?? new object[] { null };
             int top = Begin(args.Length);
-            f.Push(L);
-            foreach (object a in args) translator.Push(L, a);
-            return End(top, args.Length, ret);
-        }
-
-        // Calls one of the Lua helpers (set, path) under pcall.
-        internal object[] CallHelper(string name, Type ret, params object[] args)
-        {
-            int top = Begin(args.Length);
-            translator.PushHelper(L, name);
+            if (f is string helper) translator.PushHelper(L, helper); else translator.Push(L, f);
             foreach (object a in args) translator.Push(L, a);
             return End(top, args.Length, ret);
         }

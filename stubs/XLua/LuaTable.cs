@@ -35,10 +35,10 @@ namespace XLua
     {
         internal LuaTable(int reference, LuaEnv env) : base(reference, env) { }
 
-        public void Set<TKey, TValue>(TKey key, TValue value) => luaEnv.CallHelper("set", null, this, key, value);
+        public void Set<TKey, TValue>(TKey key, TValue value) => luaEnv.Call("set", null, this, key, value);
 
         // Value at a dotted path ("A.B.C"), converted to T (a Lua function to any delegate type).
-        public T GetInPath<T>(string path) => Result<T>(luaEnv.CallHelper("path", typeof(T), this, path));
+        public T GetInPath<T>(string path) => Result<T>(luaEnv.Call("path", typeof(T), this, path));
 
         public void SetMetaTable(LuaTable metaTable)
         {
@@ -59,7 +59,7 @@ namespace XLua
 
         internal LuaFunction(int reference, LuaEnv env) : base(reference, env) { }
 
-        public object[] Call(params object[] args) => luaEnv.Call(this, args, null);
+        public object[] Call(params object[] args) => luaEnv.Call(this, null, args);
 
         public T Cast<T>() => (T)(object)Cast(typeof(T));
 
@@ -68,7 +68,7 @@ namespace XLua
 
         object InvokeAs(object[] args, Type ret)
         {
-            object[] r = luaEnv.Call(this, args, ret == typeof(void) ? null : ret);
+            object[] r = luaEnv.Call(this, ret == typeof(void) ? null : ret, args);
             return ret == typeof(void) ? null : r.Length > 0 && r[0] != null ? r[0] : ret.IsValueType ? Activator.CreateInstance(ret) : null;
         }
 

@@ -78,8 +78,6 @@ return H";
         readonly Dictionary<Type, int> metaRefs = new Dictionary<Type, int>(), classRefs = new Dictionary<Type, int>();
         readonly Dictionary<(Type, string, bool), int> methodRefs = new Dictionary<(Type, string, bool), int>();
         readonly Dictionary<(Type, string, bool), MemberInfo[]> members = new Dictionary<(Type, string, bool), MemberInfo[]>();
-        readonly HashSet<Type> wrapChecked = new HashSet<Type>();
-        readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         readonly ConditionalWeakTable<Delegate, LuaFunction> fromLua = new ConditionalWeakTable<Delegate, LuaFunction>();
         HashSet<string> namespaces;
         int namespacesAsmCount, nextId, helperRef, cacheRef;
@@ -155,7 +153,7 @@ return H";
         }
 
         // Pushes a Lua function that runs f (wrapped: errors reported by f are raised on the Lua side).
-        internal void PushFunction(KLua l, lua_CSFunction f, bool wrapped = true)
+        void PushFunction(KLua l, lua_CSFunction f, bool wrapped = true)
         {
             funcs.Add(f);
             if (wrapped) PushHelper(l, "wrap");
@@ -171,7 +169,14 @@ return H";
             l.Remove(-2);
         }
 
-        void SetFn(KLua l, string name, lua_CSFunction f) { l.PushString(name); PushFunction(l, f); l.RawSet(-3); }
+        // table[name] = f, the table at idx (default: on top).
+        internal void SetFn(KLua l, string name, lua_CSFunction f, int idx = -1)
+        {
+            idx = l.AbsIndex(idx);
+            l.PushString(name);
+            PushFunction(l, f);
+            l.RawSet(idx);
+        }
 
         static void PushRef(KLua l, int r) => l.RawGetInteger(LuaRegistry.Index, r);
 
@@ -187,11 +192,10 @@ return H";
                 case bool b: l.PushBoolean(b); return;
                 case string s: l.PushString(s); return;
                 case byte[] bytes: l.PushBuffer(bytes); return;
-                case Enum e: l.PushInteger(e.GetTypeCode() == TypeCode.UInt64 ? unchecked((long)Convert.ToUInt64(e)) : Convert.ToInt64(e)); return;
+                case Enum e: Push(l, Convert.ChangeType(e, e.GetTypeCode())); return;
                 case ulong u: l.PushInteger(unchecked((long)u)); return;
                 case sbyte or byte or short or ushort or int or uint or long or char: l.PushInteger(Convert.ToInt64(o)); return;
-                case float or double or decimal: l.PushNumber(Convert.ToDouble(o)); return;
-                case IntPtr p: l.PushLightUserData(p); return;
+                case float or double: l.PushNumber(Convert.ToDouble(o)); return;
                 case LuaBase lb: lb.Push(l); return;
                 case Delegate d when fromLua.TryGetValue(d, out LuaFunction f): f.Push(l); return;
             }
@@ -222,8 +226,7 @@ return H";
 
         void PushMeta(KLua l, Type t)
         {
-            CheckWrap(l, t);
-            if (!metaRefs.ContainsKey(t))
+            if (!metaRefs.ContainsKey(t) && !RunWrap(l, t))
             {
                 for (int i = 0; i < 4; i++) l.NewTable();
                 EndObject(l, t);
@@ -255,18 +258,19 @@ return H";
             l.SetTop(meta - 1);
         }
 
-        // Runs the type's generated wrap (XLua.CSObjectWrap.<Type>Wrap.__Register) once, when there is one.
-        void CheckWrap(KLua l, Type t)
+        // Runs the type's generated wrap (XLua.CSObjectWrap.<Type>Wrap.__Register), which makes both its metatable
+        // and its class table; false when there is none.
+        bool RunWrap(KLua l, Type t)
         {
-            if (!wrapChecked.Add(t)) return;
             string name = "XLua.CSObjectWrap." + t.FullName.Replace(".", "").Replace("+", "") + "Wrap";
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 MethodInfo reg = a.GetType(name, false)?.GetMethod("__Register", BindingFlags.Public | BindingFlags.Static);
                 if (reg == null) continue;
                 reg.Invoke(null, new object[] { l.Handle });
-                return;
+                return true;
             }
+            return false;
         }
 
         // ---- Lua -> C# ----
@@ -290,36 +294,32 @@ return H";
 
         public bool Assignable<T>(IntPtr L, int index) => Match(KLua.FromIntPtr(L), index, typeof(T)) > 0;
 
-        static bool IsInt(Type t) => t.IsPrimitive && t != typeof(bool) && t != typeof(double) && t != typeof(float)
-            && t != typeof(IntPtr) && t != typeof(UIntPtr);
+        static bool IsInt(Type t) => t.IsPrimitive && t != typeof(bool) && t != typeof(double) && t != typeof(float);
 
-        static bool IsStruct(Type t) => t.IsValueType && !t.IsPrimitive && !t.IsEnum && t != typeof(decimal);
+        static bool IsStruct(Type t) => t.IsValueType && !t.IsPrimitive && !t.IsEnum;
 
         static bool IsDelegate(Type t) => typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate) && t != typeof(MulticastDelegate);
 
         // How well the Lua value at index fits type t: 0 not at all, higher is better.
         internal int Match(KLua l, int index, Type t)
         {
-            if (t.IsByRef) t = t.GetElementType();
-            Type u = Nullable.GetUnderlyingType(t) ?? t;
             bool obj = t == typeof(object);
             switch (l.Type(index))
             {
                 case LuaType.None:
-                case LuaType.Nil: return !t.IsValueType || u != t ? 1 : 0;
-                case LuaType.Boolean: return u == typeof(bool) ? 3 : obj ? 1 : 0;
+                case LuaType.Nil: return t.IsValueType ? 0 : 1;
+                case LuaType.Boolean: return t == typeof(bool) ? 3 : obj ? 1 : 0;
                 case LuaType.Number:
-                    if (IsInt(u) || u.IsEnum) return l.IsInteger(index) ? 3 : l.ToNumber(index) % 1 == 0 ? 1 : 0;
-                    if (u == typeof(double) || u == typeof(float) || u == typeof(decimal)) return l.IsInteger(index) ? 2 : 3;
-                    return obj || u == typeof(ValueType) ? 1 : 0;
-                case LuaType.String: return u == typeof(string) ? 3 : u == typeof(byte[]) ? 2 : obj ? 1 : 0;
-                case LuaType.Table: return u == typeof(LuaTable) ? 3 : IsStruct(u) ? 1 : t.IsAssignableFrom(typeof(LuaTable)) ? 1 : 0;
-                case LuaType.Function: return u == typeof(LuaFunction) || IsDelegate(u) ? 3 : t.IsAssignableFrom(typeof(LuaFunction)) ? 1 : 0;
-                case LuaType.LightUserData: return u == typeof(IntPtr) ? 3 : obj ? 1 : 0;
+                    if (IsInt(t) || t.IsEnum) return l.IsInteger(index) ? 3 : l.ToNumber(index) % 1 == 0 ? 1 : 0;
+                    if (t == typeof(double) || t == typeof(float)) return l.IsInteger(index) ? 2 : 3;
+                    return obj ? 1 : 0;
+                case LuaType.String: return t == typeof(string) ? 3 : t == typeof(byte[]) ? 2 : obj ? 1 : 0;
+                case LuaType.Table: return t == typeof(LuaTable) ? 3 : IsStruct(t) || t.IsAssignableFrom(typeof(LuaTable)) ? 1 : 0;
+                case LuaType.Function: return t == typeof(LuaFunction) || IsDelegate(t) ? 3 : t.IsAssignableFrom(typeof(LuaFunction)) ? 1 : 0;
                 case LuaType.UserData:
                     object o = FastGetCSObj(l, index);
                     if (o == null) return obj ? 1 : 0;
-                    return o.GetType() == u ? 4 : obj ? 1 : u.IsInstanceOfType(o) ? 3 : 0;
+                    return o.GetType() == t ? 4 : obj ? 1 : t.IsInstanceOfType(o) ? 3 : 0;
             }
             return 0;
         }
@@ -328,30 +328,26 @@ return H";
         // tables to LuaTable (or a struct from its fields), functions to LuaFunction or a delegate of type t.
         internal object ToObject(KLua l, int index, Type t)
         {
-            if (t.IsByRef) t = t.GetElementType();
-            Type u = Nullable.GetUnderlyingType(t) ?? t;
             switch (l.Type(index))
             {
                 case LuaType.Boolean: return l.ToBoolean(index);
                 case LuaType.Number:
-                    bool isInt = l.IsInteger(index);
-                    if (u.IsEnum) return Enum.ToObject(u, isInt ? l.ToInteger(index) : (long)l.ToNumber(index));
-                    if (IsInt(u)) return Convert.ChangeType(isInt ? l.ToInteger(index) : (long)l.ToNumber(index), u);
-                    if (u == typeof(double) || u == typeof(float) || u == typeof(decimal)) return Convert.ChangeType(l.ToNumber(index), u);
-                    return isInt ? l.ToInteger(index) : (object)l.ToNumber(index);
-                case LuaType.String: return u == typeof(byte[]) ? l.ToBuffer(index, false) : l.ToString(index, false);
+                    if (t.IsEnum) return Enum.ToObject(t, LuaDLL.Lua.ToLong(l, index));
+                    if (IsInt(t)) return Convert.ChangeType(LuaDLL.Lua.ToLong(l, index), t);
+                    if (t == typeof(double) || t == typeof(float)) return Convert.ChangeType(l.ToNumber(index), t);
+                    return l.IsInteger(index) ? l.ToInteger(index) : (object)l.ToNumber(index);
+                case LuaType.String: return t == typeof(byte[]) ? l.ToBuffer(index, false) : l.ToString(index, false);
                 case LuaType.Table:
-                    if (IsStruct(u)) return TableToStruct(l, index, u);
+                    if (IsStruct(t)) return TableToStruct(l, index, t);
                     l.PushCopy(index);
                     return new LuaTable(l.Ref(LuaRegistry.Index), env);
                 case LuaType.Function:
                     l.PushCopy(index);
                     var f = new LuaFunction(l.Ref(LuaRegistry.Index), env);
-                    return IsDelegate(u) ? f.Cast(u) : f;
+                    return IsDelegate(t) ? f.Cast(t) : f;
                 case LuaType.UserData: return FastGetCSObj(l, index);
-                case LuaType.LightUserData: return l.ToUserData(index);
             }
-            return t.IsValueType && u == t ? Activator.CreateInstance(t) : null;
+            return t.IsValueType ? Activator.CreateInstance(t) : null;
         }
 
         object TableToStruct(KLua l, int index, Type t)
@@ -380,8 +376,6 @@ return H";
             return ms;
         }
 
-        static MethodBase[] Methods(MemberInfo[] ms) => ms.OfType<MethodInfo>().Where(m => !m.IsGenericMethodDefinition).ToArray();
-
         bool PushMember(KLua l, object o, MemberInfo[] ms)
         {
             foreach (MemberInfo m in ms)
@@ -402,17 +396,21 @@ return H";
             return false;
         }
 
-        // A method group as a Lua function; instance methods take the object as first argument (obj:Method()).
-        void PushMethod(KLua l, Type t, string name, bool instance, MethodBase[] ms)
+        // Pushes t's method group `name` as a Lua function (made once); instance methods take the object as first
+        // argument (obj:Method()). False when t has no such method.
+        bool PushMethod(KLua l, Type t, string name, bool instance)
         {
             var key = (t, name, instance);
             if (!methodRefs.TryGetValue(key, out int r))
             {
+                MethodBase[] ms = Members(t, name, !instance).OfType<MethodInfo>().Where(m => !m.IsGenericMethodDefinition).ToArray();
+                if (ms.Length == 0) return false;
                 string full = t.Name + "." + name;
                 PushFunction(l, L => Invoke(KLua.FromIntPtr(L), ms, instance ? 2 : 1, instance, full));
                 methodRefs[key] = r = l.Ref(LuaRegistry.Index);
             }
             PushRef(l, r);
+            return true;
         }
 
         int Invoke(KLua l, MethodBase[] ms, int first, bool instance, string name, Type valueType = null)
@@ -455,8 +453,7 @@ return H";
             }
             if (!pa) return s;
             Type arr = ps[fixedN].ParameterType, et = arr.GetElementType();
-            if (n == ps.Length && l.Type(first + fixedN) == LuaType.UserData && arr.IsInstanceOfType(FastGetCSObj(l, first + fixedN)))
-                return s + 3;
+            if (n == ps.Length && arr.IsInstanceOfType(FastGetCSObj(l, first + fixedN))) return s + 3;
             for (int i = fixedN; i < n; i++)
             {
                 int m = Match(l, first + i, et);
@@ -475,9 +472,10 @@ return H";
                 args[i] = i < n ? ToObject(l, first + i, ps[i].ParameterType) : ps[i].HasDefaultValue ? ps[i].DefaultValue : Type.Missing;
             if (!pa) return args;
             Type arr = ps[fixedN].ParameterType;
-            if (n == ps.Length && l.Type(first + fixedN) == LuaType.UserData && arr.IsInstanceOfType(FastGetCSObj(l, first + fixedN)))
+            object whole = n == ps.Length ? FastGetCSObj(l, first + fixedN) : null;
+            if (arr.IsInstanceOfType(whole))
             {
-                args[fixedN] = FastGetCSObj(l, first + fixedN);
+                args[fixedN] = whole;
                 return args;
             }
             Array rest = Array.CreateInstance(arr.GetElementType(), Math.Max(0, n - fixedN));
@@ -495,10 +493,7 @@ return H";
             if (l.Type(2) == LuaType.Number && o is IList list) { Push(l, list[(int)l.ToInteger(2)]); return 1; }
             if (l.Type(2) != LuaType.String) { l.PushNil(); return 1; }
             string k = l.ToString(2, false);
-            MemberInfo[] ms = Members(o.GetType(), k, false);
-            if (PushMember(l, o, ms)) return 1;
-            MethodBase[] meths = Methods(ms);
-            if (meths.Length > 0) PushMethod(l, o.GetType(), k, true, meths); else l.PushNil();
+            if (!PushMember(l, o, Members(o.GetType(), k, false)) && !PushMethod(l, o.GetType(), k, true)) l.PushNil();
             return 1;
         }
 
@@ -532,7 +527,8 @@ return H";
         {
             if (l.Type(2) != LuaType.String) { l.PushNil(); return 1; }
             string name = l.ToString(2, false), full = prefix.Length == 0 ? name : prefix + "." + name;
-            Type t = FindType(full);
+            // found names stay in this table, so each is looked up once
+            Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(full, false)).FirstOrDefault(x => x != null);
             if (t != null) PushClass(l, t);
             else if (IsNamespace(full)) MakeNamespace(l, full);
             else { l.PushNil(); return 1; }
@@ -540,14 +536,6 @@ return H";
             l.PushCopy(-2);
             l.RawSet(1);
             return 1;
-        }
-
-        Type FindType(string full)
-        {
-            if (types.TryGetValue(full, out Type t)) return t;
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-                if ((t = a.GetType(full, false)) != null) return types[full] = t;
-            return null;
         }
 
         bool IsNamespace(string full)
@@ -571,8 +559,7 @@ return H";
 
         internal void PushClass(KLua l, Type t)
         {
-            CheckWrap(l, t);
-            if (!classRefs.ContainsKey(t))
+            if (!classRefs.ContainsKey(t) && !RunWrap(l, t))
             {
                 l.NewTable();
                 MakeClass(l, t, null);
@@ -598,14 +585,10 @@ return H";
         {
             if (l.Type(2) != LuaType.String) { l.PushNil(); return 1; }
             string k = l.ToString(2, false);
-            MemberInfo[] ms = Members(t, k, true);
-            if (PushMember(l, null, ms)) return 1;
+            if (PushMember(l, null, Members(t, k, true))) return 1;
             Type nested = t.GetNestedType(k, Pub);
-            MethodBase[] meths = Methods(ms);
             if (nested != null) PushClass(l, nested);
-            else if (meths.Length > 0) PushMethod(l, t, k, false, meths);
-            else if ((meths = Methods(Members(t, k, false))).Length > 0) PushMethod(l, t, k, true, meths);
-            else { l.PushNil(); return 1; }
+            else if (!PushMethod(l, t, k, false) && !PushMethod(l, t, k, true)) { l.PushNil(); return 1; }
             l.PushCopy(2);
             l.PushCopy(-2);
             l.RawSet(1);

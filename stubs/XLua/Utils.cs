@@ -34,13 +34,7 @@ namespace XLua
         }
 
         public static void RegisterFunc(IntPtr L, int idx, string name, lua_CSFunction func)
-        {
-            KLua l = KLua.FromIntPtr(L);
-            idx = l.AbsIndex(idx);
-            l.PushString(name);
-            ObjectTranslatorPool.Instance.Find(L).PushFunction(l, func);
-            l.RawSet(idx);
-        }
+            => ObjectTranslatorPool.Instance.Find(L).SetFn(KLua.FromIntPtr(L), name, func, idx);
 
         // Pushes the class table (CS.<Type>): calling it runs the creator; other keys go to reflection.
         public static void BeginClassRegister(Type type, IntPtr L, lua_CSFunction creator, int class_field_count,
