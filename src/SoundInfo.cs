@@ -6,8 +6,38 @@ using UnityEngine;
 /// </summary>
 public class SoundInfo
 {
-    public float AudioVolume { get; set; }
-    public bool Mute { get; set; }
+    private float mAudioVolume;
+    private bool mMute;
+    //PlayAudio给的音量
+    private float mVolume = 1;
+
+    //音量系数，已有音效物体时立即生效
+    public float AudioVolume
+    {
+        get { return mAudioVolume; }
+        set
+        {
+            mAudioVolume = value;
+            if (mAudioSource != null)
+            {
+                mAudioSource.volume = mVolume * value;
+            }
+        }
+    }
+
+    public bool Mute
+    {
+        get { return mMute; }
+        set
+        {
+            mMute = value;
+            if (mAudioSource != null)
+            {
+                mAudioSource.mute = value;
+            }
+        }
+    }
+
     public string Name { get; set; }
     //音效物体是否由自己创建（CreateAudio）
     public bool UsingFakeGameObject { get; set; }
@@ -109,6 +139,7 @@ public class SoundInfo
         {
             mAudioSource.clip = mClip;
         }
+        mVolume = volume;
         mAudioSource.volume = volume * AudioVolume;
         mAudioSource.mute = Mute;
         mAudioSource.Play();

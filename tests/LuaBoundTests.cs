@@ -110,11 +110,12 @@ public class LuaBoundTests
             snd:Cast(hero)
             snd:PlayAudio(false, 0.8)
             r = snd.Duration .. ' ' .. snd.mAudioSource.clip.name .. ' ' .. snd.mAudioSource.volume .. ' ' .. tostring(snd:IsPlaying()) .. ' ' .. at()
+            snd.AudioVolume = 0.25 snd.Mute = true r = r .. ' ' .. snd.mAudioSource.volume .. tostring(snd.mAudioSource.mute)
             snd:Follow(bone.transform, CS.UnityEngine.Vector3(1, 2, 3)) r = r .. ' ' .. at() .. tostring(t.localPosition)
             snd:UnFollow() r = r .. ' ' .. at() .. tostring(t.localPosition)
             snd.Mute = true snd:PlayAudio(true) r = r .. ' ' .. at() .. tostring(snd.mAudioSource.mute)
             snd:PlayAudio() r = r .. ' ' .. at()");
-        Assert.Equal("0.25 click 0.40000000596046 true Hero Bone(1.0, 2.0, 3.0) Hero(0.0, 0.0, 0.0) roottrue Hero", Get<string>("r"));
+        Assert.Equal("0.25 click 0.40000000596046 true Hero 0.20000000298023true Bone(1.0, 2.0, 3.0) Hero(0.0, 0.0, 0.0) roottrue Hero", Get<string>("r"));
         // it stops by itself after the clip's length
         Assert.True(TestHost.Run(() => { Lua("p = snd:IsPlaying()"); return !Get<bool>("p"); }, 2));
         Lua(@"snd:PlayAudio() snd:StopAudio() r = tostring(snd:IsPlaying())

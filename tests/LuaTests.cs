@@ -168,6 +168,18 @@ public class LuaTests
     }
 
     [Fact]
+    public void LuaAddsAComponentByTypeofAndPostsATableAsTheForm()
+    {
+        StartGame();
+        Lua(@"local go = CS.UnityEngine.GameObject('List')
+            grid = go:AddComponent(typeof(CS.GridAndLoop)) same = go:GetComponent(typeof(CS.GridAndLoop)) == grid
+            CS.HttpManager.Instance:POSTRequest('/user/netlogin', { sauth_json = '{""username"":""lua""}' }, 'tok')");
+        Assert.IsType<GridAndLoop>(Get<object>("grid"));
+        Assert.True(Get<bool>("same"));
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"lua\"}"), 10));
+    }
+
+    [Fact]
     public void LuaManagerRunsChunksCallsFunctionsAndLuaErrorsComeBackAsLuaException()
     {
         StartLua(@"GameMain.n = 7

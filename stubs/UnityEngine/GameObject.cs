@@ -84,6 +84,12 @@ namespace UnityEngine
             return default(T);
         }
 
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
         // By the component's class name (simple or full), as the engine does.
         public Component GetComponent(string type)
         {

@@ -1,6 +1,6 @@
 // Stand-in for xLua's ObjectTranslator and ObjectTranslatorPool (XLua): moves values between C# and Lua on
 // KeraLua, keeps C# objects as userdata (one metatable per type), binds members by reflection or through a
-// generated wrap (XLua.CSObjectWrap.<Type>Wrap), and serves the global `CS`.
+// generated wrap (XLua.CSObjectWrap.<Type>Wrap), and serves the globals `CS` and `typeof`.
 // Every C# function seen by Lua is a C closure around one dispatcher, wrapped in a small Lua closure: a C#
 // function never raises a Lua error itself (no longjmp across C# frames); it returns the error marker and a
 // message, and the Lua wrapper calls error().
@@ -46,7 +46,8 @@ local mark, log, searcher = ...
 local select, error, tostring, type, pack, concat, gmatch = select, error, tostring, type, table.pack, table.concat, string.gmatch
 local function chk(...) if ... == mark then error(select(2, ...), 2) end return ... end
 local function wrap(f) return function(...) return chk(f(...)) end end
-local H = { wrap = wrap, cache = setmetatable({}, { __mode = 'v' }) }
+local H = { wrap = wrap, cache = setmetatable({}, { __mode = 'v' }), types = {} }
+function typeof(c) return H.types[c] end
 function H.meta(methods, getters, setters, refget, refset)
   return function(o, k)
     local m = methods[k] if m ~= nil then return m end
@@ -298,6 +299,8 @@ return H";
 
         static bool IsStruct(Type t) => t.IsValueType && !t.IsPrimitive && !t.IsEnum;
 
+        static bool IsCollection(Type t) => t.IsArray || t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(List<>) || t.GetGenericTypeDefinition() == typeof(Dictionary<,>));
+
         static bool IsDelegate(Type t) => typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate) && t != typeof(MulticastDelegate);
 
         // How well the Lua value at index fits type t: 0 not at all, higher is better.
@@ -314,7 +317,7 @@ return H";
                     if (t == typeof(double) || t == typeof(float)) return l.IsInteger(index) ? 2 : 3;
                     return obj ? 1 : 0;
                 case LuaType.String: return t == typeof(string) ? 3 : t == typeof(byte[]) ? 2 : obj ? 1 : 0;
-                case LuaType.Table: return t == typeof(LuaTable) ? 3 : IsStruct(t) || t.IsAssignableFrom(typeof(LuaTable)) ? 1 : 0;
+                case LuaType.Table: return t == typeof(LuaTable) ? 3 : IsCollection(t) ? 2 : IsStruct(t) || t.IsAssignableFrom(typeof(LuaTable)) ? 1 : 0;
                 case LuaType.Function: return t == typeof(LuaFunction) || IsDelegate(t) ? 3 : t.IsAssignableFrom(typeof(LuaFunction)) ? 1 : 0;
                 case LuaType.UserData:
                     object o = FastGetCSObj(l, index);
@@ -325,7 +328,7 @@ return H";
         }
 
         // Converts the Lua value at index to type t: numbers to t's number type (object: long or double),
-        // tables to LuaTable (or a struct from its fields), functions to LuaFunction or a delegate of type t.
+        // tables to LuaTable (or a struct from its fields, or an array, List or Dictionary), functions to LuaFunction or a delegate of type t.
         internal object ToObject(KLua l, int index, Type t)
         {
             switch (l.Type(index))
@@ -339,6 +342,7 @@ return H";
                 case LuaType.String: return t == typeof(byte[]) ? l.ToBuffer(index, false) : l.ToString(index, false);
                 case LuaType.Table:
                     if (IsStruct(t)) return TableToStruct(l, index, t);
+                    if (IsCollection(t)) return TableToCollection(l, index, t);
                     l.PushCopy(index);
                     return new LuaTable(l.Ref(LuaRegistry.Index), env);
                 case LuaType.Function:
@@ -361,6 +365,34 @@ return H";
                 l.Pop(1);
             }
             return v;
+        }
+
+        // An array or List from the table's 1..n, a Dictionary from all its pairs.
+        object TableToCollection(KLua l, int index, Type t)
+        {
+            index = l.AbsIndex(index);
+            Type[] args = t.IsArray ? new[] { t.GetElementType() } : t.GetGenericArguments();
+            if (args.Length == 2)
+            {
+                IDictionary d = (IDictionary)Activator.CreateInstance(t);
+                l.PushNil();
+                while (l.Next(index))
+                {
+                    d[ToObject(l, -2, args[0])] = ToObject(l, -1, args[1]);
+                    l.Pop(1);
+                }
+                return d;
+            }
+            int n = (int)l.RawLen(index);
+            IList list = t.IsArray ? Array.CreateInstance(args[0], n) : (IList)Activator.CreateInstance(t);
+            for (int i = 0; i < n; i++)
+            {
+                l.RawGetInteger(index, i + 1);
+                object v = ToObject(l, -1, args[0]);
+                if (t.IsArray) list[i] = v; else list.Add(v);
+                l.Pop(1);
+            }
+            return list;
         }
 
         internal Delegate Remember(Delegate d, LuaFunction f) { fromLua.AddOrUpdate(d, f); return d; }
@@ -577,6 +609,11 @@ return H";
             SetFn(l, "__newindex", L => StaticSet(KLua.FromIntPtr(L), t));
             SetFn(l, "__call", creator ?? (L => Invoke(KLua.FromIntPtr(L), t.GetConstructors(), 2, false, t.Name + " constructor", t.IsValueType ? t : null)));
             l.SetMetaTable(-2);
+            PushHelper(l, "types");
+            l.PushCopy(-2);
+            Push(l, t);
+            l.RawSet(-3);
+            l.Pop(1);
             l.PushCopy(-1);
             classRefs[t] = l.Ref(LuaRegistry.Index);
         }
