@@ -2,7 +2,6 @@
 // stand-in resource server, and their error paths.
 using System;
 using System.IO;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -42,7 +41,7 @@ public class HotUpdateTests
     // A copy of the shipped files where GameMain.lua changed and data/new.bin (1.5 MiB) is new, with a true files.txt.
     static string ChangedServerFolder()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "gametests", Guid.NewGuid().ToString("N"));
+        string dir = TestHost.TempDir();
         string shipped = Path.Combine(TestHost.Root, "src", "StreamingAssets");
         foreach (string f in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
         {
@@ -55,13 +54,7 @@ public class HotUpdateTests
         byte[] data = new byte[1536 * 1024];
         new Random(3).NextBytes(data);
         File.WriteAllBytes(Path.Combine(dir, "data", "new.bin"), data);
-        string list = "";
-        foreach (string name in new[] { "lua/GameMain.lua", "config/Q_AssetRegisterData.json", "data/new.bin" })
-        {
-            byte[] b = File.ReadAllBytes(Path.Combine(dir, name));
-            list += name + "|" + Convert.ToHexString(MD5.HashData(b)).ToLowerInvariant() + "|" + b.Length + "\n";
-        }
-        File.WriteAllText(Path.Combine(dir, "files.txt"), list);
+        TestHost.WriteFileList(dir, "lua/GameMain.lua", "config/Q_AssetRegisterData.json", "data/new.bin");
         return dir;
     }
 

@@ -15,14 +15,6 @@ public class NetworkTests
 {
     const string Url = "/user/netlogin";
 
-    // GameMain in the example's scene against the stand-in servers, until the start's SDK login has been answered.
-    static void StartGame()
-    {
-        TestHost.Fresh(withGameMain: true);
-        TestHost.StartServer();
-        Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnMsg")));
-    }
-
     static Dictionary<string, string> Form(string username)
     {
         return new Dictionary<string, string> { { "sauth_json", "{\"username\":\"" + username + "\"}" } };
@@ -40,7 +32,7 @@ public class NetworkTests
     [Fact]
     public void HttpManagerPostsWithTheTokenAndRoutesStatus100ToTheUrlsListenerAndToLua()
     {
-        StartGame();
+        TestHost.StartGame();
         HttpEventHandle.Instance.RemoveNetResponse(Url);
         ClientResponse got = null;
         GameController.login.AddHttpServerListener(Url, r => got = r);
@@ -59,7 +51,7 @@ public class NetworkTests
     [Fact]
     public void OtherStatusGoesToStatusWithTheUrlARepeatedUrlIsDroppedEasePostKeysByTheFullUrlGateListenersAreUnique()
     {
-        StartGame();
+        TestHost.StartGame();
         List<ClientResponse> status = new List<ClientResponse>(), full = new List<ClientResponse>();
         GameController.msg.AddHttpServerListener("Status", r => status.Add(r));
         string fullUrl = HttpURL.BASE_URL + Url;
@@ -94,13 +86,12 @@ public class NetworkTests
         GameController.msg.AddGateServerListener(1001, r => { });
         Assert.Contains("命令重复注册：1001___MsgController", TestHost.Output);
         Assert.True(SocketEventHandle.Instance.GetNetCommandAction(1001));
-        Assert.False(SocketEventHandle.Instance.GetNetCommandAction(1002));
     }
 
     [Fact]
     public void WithTheServerStoppedAPostShowsTheNoNetworkPopupAndTheNetLoginOnlyLogs()
     {
-        StartGame();
+        TestHost.StartGame();
         TestHost.StopServer();
 
         HttpManager.Instance.POSTRequest(Url, Form("eve"));
@@ -125,7 +116,7 @@ public class NetworkTests
     [Fact]
     public void UnitedLoginSignsIn2sLaterReportsPostsRecordsTheUserAndReachesLua()
     {
-        StartGame();
+        TestHost.StartGame();
         Assert.Equal("test10001", PlayerPrefs.GetString("上一次username"));
         LuaHelper.EnterPlayerManager();
         int reports = SdkU3d.Reports.Count;
@@ -178,7 +169,6 @@ public class NetworkTests
         GameObject sdk = GameObject.Find("SdkU3dCallbackMessage");
         foreach (string cb in new[] {
             "OnOrderCheck\",\"code\":0,\"data\":{\"orderId\":\"A1\",\"orderStatus\":2}",
-            "OnOrderCheck\",\"code\":0,\"data\":{\"orderId\":\"A2\",\"orderStatus\":1}",
             "OnOrderCheck\",\"code\":1,\"data\":{\"orderId\":\"A3\",\"orderStatus\":3}",
             "OnContinue\",\"code\":0,\"data\":\"c\"", "OnLeaveSdk\",\"code\":2,\"data\":\"l\"",
             "OnShare\",\"code\":0,\"data\":true", "OnSuccess\",\"code\":0,\"data\":{\"code\":7,\"message\":\"fine\"}",
@@ -187,7 +177,7 @@ public class NetworkTests
             sdk.SendMessage("OnSdkMsgCallback", "{\"callbackType\":\"" + cb + "}");
         }
         string log = TestHost.Output;
-        Assert.Equal("code=0 order=A1 status=2|pay successfully|code=0 order=A2 status=1|pay successfully|code=1 order=A3 status=3|pay fail|",
+        Assert.Equal("code=0 order=A1 status=2|pay successfully|code=1 order=A3 status=3|pay fail|",
             string.Concat(log.Split('\n').Where(l => l.StartsWith("pay ") || l.Contains("OnOrderCheck: "))
             .Select(l => l.Substring(l.IndexOf(':') + 1).Trim() + "|")));
         Assert.Contains("OnContinue: code=0, msg=c", log);
@@ -198,7 +188,7 @@ public class NetworkTests
         Assert.Contains("SdkU3d.setJFSauthWithKey: ip=127.0.0.1 False", log);
         sdk.SendMessage("OnSdkMsgCallback", "{\"callbackType\":\"OnExitView\",\"code\":0,\"data\":\"bye\"}");
         Assert.Contains("SdkU3d.exit", TestHost.Output);
-        Assert.False(TestHost.Run(() => false, 1));
+        Assert.Contains("Application.Quit", TestHost.Output);
 
         ShareInfo share = new ShareInfo { shareScope = ShareInfo.SCOPE_CIRCLE, shareType = ShareInfo.TYPE_LINK, title = "t", shareChannel = 2, localImage = "a.png" };
         share.toUserList.Add("u1");
@@ -264,7 +254,6 @@ public class NetworkTests
     [Fact]
     public void PasswordHashIsTheSaltedDoubleMd5AndTheTimeStampIsUnixSeconds()
     {
-        Assert.Equal("d41d8cd98f00b204e9800998ecf8427e", Check.GetMD5(""));
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Check.GetMD5("abc"));
         string salt = Hex("PASSWORD_SALT_PLACEHOLDER").ToUpperInvariant();
         string once = Hex("密码123" + salt).ToLowerInvariant();

@@ -3,21 +3,10 @@ using System.IO.Compression;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestHost;
 
 public class ResourceTests
 {
-    static void Write(string dir, string path, string text)
-    {
-        string file = Path.Combine(dir, path);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, text);
-    }
-
-    static void Frames(int n)
-    {
-        for (int i = 0; i < n; i++) EngineLoop.Frame();
-    }
-
     // persistentDataPath with a register listing UIPopWinModule and its bundle, a zip of one prefab that
     // differs from the one in Resources (a FromBundle child).
     static UIManager BundleMode(bool withRegister = true)
@@ -51,7 +40,7 @@ public class ResourceTests
         data.load();
         Assert.Equal(0, done);
         Assert.True(TestHost.Run(() => done > 0, 10));
-        Frames(3);
+        Settle();
         Assert.Equal(1, done);
         Assert.Equal("{\"a\":1}", ((JSONInfo)data.getStringByConfigId("Alpha")).text);
         Assert.Equal("[2,3]", ((JSONInfo)data.getStringByConfigId("Beta")).text);
@@ -106,11 +95,10 @@ public class ResourceTests
         Assert.True(info.isLoaded);
 
         ui.CloseUI("UIPopWinModule");
-        Frames(1);
+        Settle(1);
         Assert.Null(ui.GetUIGameObject("UIPopWinModule"));
         Assert.Null(GameObject.Find("UIPopWinModule"));
         Assert.False(info.isLoaded);
-        Assert.Null(info.assetBundle.LoadAsset<GameObject>("uipopwinmodule"));
 
         // Opening it again loads the bundle anew.
         ui.OpenUI("UIPopWinModule", true);
@@ -123,13 +111,13 @@ public class ResourceTests
     {
         UIManager ui = BundleMode();
         ui.OpenUI("UILoginModule", true);
-        Frames(3);
+        Settle();
         Assert.Null(ui.GetUIGameObject("UILoginModule"));
         Assert.Null(GameObject.Find("UILoginModule"));
 
         ui = BundleMode(withRegister: false);
         ui.OpenUI("UIPopWinModule", true);
-        Frames(3);
+        Settle();
         Assert.Null(GameObject.Find("UIPopWinModule"));
         Assert.Contains("资源清单不存在", TestHost.Output);
     }

@@ -47,8 +47,7 @@ public static class TestHost
         }
         typeof(DataManager).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         ((System.Collections.IDictionary)typeof(ResourceManager).GetField("bags", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        string dir = Path.Combine(Path.GetTempPath(), "gametests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        string dir = TempDir();
         Application.persistentDataPath = dir;
         Application.platform = RuntimePlatform.Android;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -63,6 +62,15 @@ public static class TestHost
         }
         lock (output) output.GetStringBuilder().Clear();
         return dir;
+    }
+
+    /// <summary>GameMain in the example's scene against the stand-in servers serving `folder`, until the Lua start is over.</summary>
+    public static string StartGame(string folder = null)
+    {
+        string pd = Fresh(withGameMain: true);
+        StartServer(folder);
+        Assert.True(Run(() => Output.Contains("GameMain.OnMsg") || Output.Contains("lua初始化出错")));
+        return pd;
     }
 
     /// <summary>Starts the stand-in servers serving the given folder (default: src/StreamingAssets).</summary>
@@ -93,6 +101,39 @@ public static class TestHost
     public static bool Run(Func<bool> condition, float seconds = 20)
     {
         return EngineLoop.RunUntil(condition, seconds);
+    }
+
+    /// <summary>Lets queued work (Loom, then a coroutine) finish and Destroy calls happen.</summary>
+    public static void Settle(int frames = 3)
+    {
+        for (int i = 0; i < frames; i++) EngineLoop.Frame();
+    }
+
+    public static void Lua(string chunk) { LuaManager.Instance.DoSttring(chunk); }
+
+    public static T Get<T>(string path) { return LuaManager.Instance.luaEnv.Global.GetInPath<T>(path); }
+
+    public static string TempDir()
+    {
+        return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "gametests", Guid.NewGuid().ToString("N"))).FullName;
+    }
+
+    public static void Write(string dir, string name, string text)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, name)));
+        File.WriteAllText(Path.Combine(dir, name), text);
+    }
+
+    /// <summary>dir/files.txt listing the named files of dir as the loader reads it: path|md5|size.</summary>
+    public static void WriteFileList(string dir, params string[] names)
+    {
+        string list = "";
+        foreach (string name in names)
+        {
+            byte[] b = File.ReadAllBytes(Path.Combine(dir, name));
+            list += name + "|" + Convert.ToHexString(System.Security.Cryptography.MD5.HashData(b)).ToLowerInvariant() + "|" + b.Length + "\n";
+        }
+        File.WriteAllText(Path.Combine(dir, "files.txt"), list);
     }
 
     static string FindRoot([CallerFilePath] string source = "")

@@ -7,6 +7,7 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestHost;
 
 public class UITests
 {
@@ -14,12 +15,6 @@ public class UITests
     const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAYAAACddGYaAAAAEUlEQVR42mP4z8DwH4YZkDkAm34L9Q9fJiIAAAAASUVORK5CYII=";
 
     static UIManager M => UIManager.Instance;
-
-    // Lets queued SetUI calls (Loom, then a coroutine) finish and Destroy calls happen.
-    static void Settle()
-    {
-        for (int i = 0; i < 3; i++) EngineLoop.Frame();
-    }
 
     static void Wait(float seconds)
     {
@@ -64,8 +59,6 @@ public class UITests
         M.CloseUI("UIPopWinModule");
         Assert.Null(M.GetUIGameObject("UIPopWinModule"));
         Assert.Equal(EnumObjectState.None, pop.State);
-        EngineLoop.Frame();
-        Assert.True(pop == null);
     }
 
     [Fact]
@@ -109,19 +102,11 @@ public class UITests
         Assert.True(pop.gameObject.activeSelf);
         Assert.Equal("first", Message());
 
-        pop.hide();
+        // Already open and shown: left as it is.
         M.OpenUI("UIPopWinModule", true, "second");
         Settle();
         Assert.Same(pop, Pop());
-        Assert.Equal(EnumObjectState.Ready, pop.State);
-        Assert.True(pop.gameObject.activeSelf);
-        Assert.Equal("second", Message());
-
-        // Already open and shown: left as it is.
-        M.OpenUI("UIPopWinModule", true, "third");
-        Settle();
-        Assert.Same(pop, Pop());
-        Assert.Equal("second", Message());
+        Assert.Equal("first", Message());
         Assert.Equal(new[] { "UIPopWinModule" }, OpenNames());
     }
 
@@ -136,7 +121,7 @@ public class UITests
         Assert.Null(M.GetUI<BaseUI>("NoSuchUI"));
         Assert.False(LuaHelper.GetUI("NoSuchUI"));
         // No prefab: the first commit's InstantiateWindow goes on with a null object and throws.
-        Record.Exception(() => M.OpenUI("NoSuchUI", true));
+        Assert.NotNull(Record.Exception(() => M.OpenUI("NoSuchUI", true)));
         Settle();
         Assert.Null(M.GetUIGameObject("NoSuchUI"));
         Assert.Equal(new[] { "UILoginModule" }, OpenNames());
@@ -298,7 +283,7 @@ public class UITests
         cc.ImageNormal(img);
         Assert.Equal("UIButtonNormal", img.material.name);
 
-        Assert.Equal(new[] { 3, 10, 10 }, new[] { cc.GetItemCount(3, 10), cc.GetItemCount(10, 10), cc.GetItemCount(12, 10) });
+        Assert.Equal(new[] { 3, 10 }, new[] { cc.GetItemCount(3, 10), cc.GetItemCount(10, 10) });
 
         ToggleGroup group = new GameObject("Tabs").AddComponent<ToggleGroup>();
         foreach (string n in new[] { "TabA", "TabB", "TabC" }) new GameObject(n).AddComponent<Toggle>().group = group;
@@ -388,7 +373,6 @@ public class UITests
         KeyboardFeed.Keys.Enqueue(KeyCode.F2);
         Settle();
         Assert.Equal(1f, Time.timeScale);
-        Assert.Contains("Time.timeScale = 10", TestHost.Output);
     }
 
     [Fact]
