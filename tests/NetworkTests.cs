@@ -24,7 +24,8 @@ public class NetworkTests
 
     static JsonData Report(string type)
     {
-        return JsonMapper.ToObject(SdkU3d.Reports.Last(r => r.Contains("\"type\":\"" + type + "\"")));
+        string line = TestHost.Output.Split('\n').Last(l => l.StartsWith("SdkU3d.DRPF: ") && l.Contains("\"type\":\"" + type + "\""));
+        return JsonMapper.ToObject(line.Substring("SdkU3d.DRPF: ".Length));
     }
 
     static string Hex(string s) { return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))); }
@@ -119,7 +120,7 @@ public class NetworkTests
         TestHost.StartGame();
         Assert.Equal("test10001", PlayerPrefs.GetString("上一次username"));
         LuaHelper.EnterPlayerManager();
-        int reports = SdkU3d.Reports.Count;
+        int reports = Count("SdkU3d.DRPF: ");
         Environment.SetEnvironmentVariable("SDK_FEATURES", "FEATURE_NEED_UNITED_LOGIN");
         Environment.SetEnvironmentVariable("SDK_TEST_UID", "10002");
         try
@@ -131,7 +132,7 @@ public class NetworkTests
             Environment.SetEnvironmentVariable("SDK_FEATURES", null);
             Assert.True(TestHost.Run(() => TestHost.Output.Contains("GameMain.OnMsg: 0 {\"Status\":100,\"username\":\"test10002\"}"), 10));
             Assert.Contains("GameMain.OnNetLogin: {\"Status\":100,\"username\":\"test10002\"}", TestHost.Output);
-            Assert.Equal(reports + 1, SdkU3d.Reports.Count);
+            Assert.Equal(reports + 1, Count("SdkU3d.DRPF: "));
             JsonData id = Report("Identification");
             Assert.Equal("10002@ad.local_test", Strip((string)id["account_id"]));
             Assert.Equal("ad", (string)id["os_name"]);

@@ -30,7 +30,10 @@ public class UITests
 
     static string[] OpenNames()
     {
-        return GameObject.Find("Canvas").GetComponentsInChildren<BaseUI>(true).Select(u => u.name).OrderBy(n => n).ToArray();
+        Transform canvas = GameObject.Find("Canvas").transform;
+        return Enumerable.Range(0, canvas.childCount).Select(canvas.GetChild)
+            .SelectMany(layer => Enumerable.Range(0, layer.childCount).Select(layer.GetChild))
+            .Where(ui => ui.GetComponent<BaseUI>() != null).Select(ui => ui.name).OrderBy(n => n).ToArray();
     }
 
     static UIPopWinModule Pop() => M.GetUI<UIPopWinModule>("UIPopWinModule");

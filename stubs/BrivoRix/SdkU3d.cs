@@ -16,9 +16,6 @@ namespace BrivoRix.Unity3d
         // The store starts with the app channel the SDK provides, so getPropStr("APP_CHANNEL") and getFFChannel agree.
         static readonly Dictionary<string, string> props = new Dictionary<string, string> { { "APP_CHANNEL", "local_test" } };
 
-        // Every DRPF report received, in order (for tests).
-        public static readonly List<string> Reports = new List<string>();
-
         public static void setPropStr(string key, string value) { props[key] = value; }
 
         public static void setPropInt(string key, int value) { props[key] = value.ToString(); }
@@ -61,7 +58,6 @@ namespace BrivoRix.Unity3d
 
         public static void DRPF(string json)
         {
-            Reports.Add(json);
             Debug.Log("SdkU3d.DRPF: " + json);
         }
 

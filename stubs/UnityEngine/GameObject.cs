@@ -98,20 +98,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            List<T> list = new List<T>();
-            Collect(this, includeInactive, list);
-            return list.ToArray();
-        }
-
-        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !go.activeInHierarchy) return;
-            foreach (Component c in go.components) if (c is T) list.Add((T)(object)c);
-            foreach (Transform child in go.tr.children) Collect(child.gameObject, includeInactive, list);
-        }
-
         // A live active object by name; "A/B" finds A and then its descendant B.
         public static GameObject Find(string name)
         {

@@ -1,6 +1,7 @@
 // Stand-in for xLua's native API facade (XLua.LuaDLL): the C API calls the generated wraps make, forwarded to
-// KeraLua (Lua 5.4), plus the rapidjson build-in module (decode/encode on System.Text.Json).
+// KeraLua (Lua 5.4), plus the rapidjson build-in module (decode through fastJSON, encode on System.Text.Json).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -52,32 +53,29 @@ namespace XLua.LuaDLL
         static int Decode(IntPtr L)
         {
             KLua l = KLua.FromIntPtr(L);
-            using (JsonDocument doc = JsonDocument.Parse(l.ToString(1, false) ?? "null")) PushJson(l, doc.RootElement);
+            PushJson(l, fastJSON.JSON.Parse(l.ToString(1, false) ?? "null"));
             return 1;
         }
 
-        static void PushJson(KLua l, JsonElement e)
+        // Pushes what fastJSON.JSON.Parse gives as Lua values (objects and arrays as tables).
+        static void PushJson(KLua l, object v)
         {
             if (!l.CheckStack(4)) throw new InvalidOperationException("json too deep");
-            switch (e.ValueKind)
+            if (v is Dictionary<string, object> d)
             {
-                case JsonValueKind.Object:
-                    l.NewTable();
-                    foreach (JsonProperty p in e.EnumerateObject()) { l.PushString(p.Name); PushJson(l, p.Value); l.RawSet(-3); }
-                    break;
-                case JsonValueKind.Array:
-                    l.NewTable();
-                    int i = 0;
-                    foreach (JsonElement v in e.EnumerateArray()) { PushJson(l, v); l.RawSetInteger(-2, ++i); }
-                    break;
-                case JsonValueKind.String: l.PushString(e.GetString()); break;
-                case JsonValueKind.Number:
-                    if (e.TryGetInt64(out long n)) l.PushInteger(n); else l.PushNumber(e.GetDouble());
-                    break;
-                case JsonValueKind.True: l.PushBoolean(true); break;
-                case JsonValueKind.False: l.PushBoolean(false); break;
-                default: l.PushNil(); break;
+                l.NewTable();
+                foreach (KeyValuePair<string, object> p in d) { l.PushString(p.Key); PushJson(l, p.Value); l.RawSet(-3); }
             }
+            else if (v is List<object> a)
+            {
+                l.NewTable();
+                for (int i = 0; i < a.Count; i++) { PushJson(l, a[i]); l.RawSetInteger(-2, i + 1); }
+            }
+            else if (v is string s) l.PushString(s);
+            else if (v is long n) l.PushInteger(n);
+            else if (v is double x) l.PushNumber(x);
+            else if (v is bool b) l.PushBoolean(b);
+            else l.PushNil();
         }
 
         static int Encode(IntPtr L)

@@ -1,6 +1,6 @@
 // Stand-in for xLua's XLua.Utils: the registration calls of the generated wraps (src/XLua/CSObjectWrap).
 // BeginObjectRegister pushes four tables: meta, methods, getters, setters, so the wraps' index constants are
-// their stack positions counted from the top while the four are open (-4, -3, -2, -1).
+// the last three's stack positions counted from the top while the four are open (-3, -2, -1).
 using System;
 using XLua.LuaDLL;
 using KLua = KeraLua.Lua;
@@ -9,7 +9,6 @@ namespace XLua
 {
     public static class Utils
     {
-        public const int OBJ_META_IDX = -4;
         public const int METHOD_IDX = -3;
         public const int GETTER_IDX = -2;
         public const int SETTER_IDX = -1;
