@@ -11,22 +11,12 @@ public class DisplayUtil
     /// </summary>
     public static GameObject GetChild(GameObject parent, string name)
     {
-        if (parent == null)
+        //名字为name的节点也以name结尾
+        foreach (GameObject child in GetChildsWithEnd(parent, name))
         {
-            return null;
-        }
-        Transform trans = parent.transform;
-        for (int i = 0; i < trans.childCount; i++)
-        {
-            GameObject child = trans.GetChild(i).gameObject;
             if (child.name == name)
             {
                 return child;
-            }
-            GameObject found = GetChild(child, name);
-            if (found != null)
-            {
-                return found;
             }
         }
         return null;

@@ -30,7 +30,7 @@ public class GameMain : MonoBehaviour
 
     void Start()
     {
-        UIManager.Instance.OpenUI("UILoadingModule", true);
+        Singleton<UIManager>.Instance.OpenUI("UILoadingModule", true);
     }
 
     void Update()
@@ -47,6 +47,6 @@ public class GameMain : MonoBehaviour
     //Lua启动失败，打开登录界面
     private static void OnOpenLoginPanel(object[] args)
     {
-        UIManager.Instance.OpenUI("UILoginModule", true);
+        Singleton<UIManager>.Instance.OpenUI("UILoginModule", true);
     }
 }

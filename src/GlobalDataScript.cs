@@ -1,4 +1,3 @@
-using System;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -29,26 +28,19 @@ public class GlobalDataScript
     /// </summary>
     private static string GetAddress(AddressFamily family, IPAddress fallback)
     {
-        try
+        foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
         {
-            foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+            if (ni.OperationalStatus != OperationalStatus.Up)
             {
-                if (ni.OperationalStatus != OperationalStatus.Up)
+                continue;
+            }
+            foreach (UnicastIPAddressInformation info in ni.GetIPProperties().UnicastAddresses)
+            {
+                if (info.Address.AddressFamily == family && !IPAddress.IsLoopback(info.Address) && !info.Address.IsIPv6LinkLocal)
                 {
-                    continue;
-                }
-                foreach (UnicastIPAddressInformation info in ni.GetIPProperties().UnicastAddresses)
-                {
-                    if (info.Address.AddressFamily == family && !IPAddress.IsLoopback(info.Address) && !info.Address.IsIPv6LinkLocal)
-                    {
-                        return info.Address.ToString();
-                    }
+                    return info.Address.ToString();
                 }
             }
-        }
-        catch (Exception e)
-        {
-            LogUtil.warn("获取IP地址失败：" + e.Message);
         }
         return fallback.ToString();
     }

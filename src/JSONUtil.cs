@@ -12,20 +12,13 @@ public static class JSONUtil
     /// </summary>
     public static int readInt(this Dictionary<string, object> data, string key)
     {
-        object value;
-        if (data == null || key == null || !data.TryGetValue(key, out value) || value == null)
+        object value = read(data, key);
+        if (value == null)
         {
             return 0;
         }
-        try
-        {
-            //数字可能是long、double或字符串
-            return (int)Convert.ToDouble(value, CultureInfo.InvariantCulture);
-        }
-        catch (Exception)
-        {
-            return 0;
-        }
+        //数字可能是long、double或字符串
+        return (int)Convert.ToDouble(value, CultureInfo.InvariantCulture);
     }
 
     /// <summary>
@@ -33,11 +26,21 @@ public static class JSONUtil
     /// </summary>
     public static string readString(this Dictionary<string, object> data, string key)
     {
-        object value;
-        if (data == null || key == null || !data.TryGetValue(key, out value) || value == null)
+        object value = read(data, key);
+        if (value == null)
         {
             return null;
         }
-        return value as string ?? Convert.ToString(value, CultureInfo.InvariantCulture);
+        return Convert.ToString(value, CultureInfo.InvariantCulture);
+    }
+
+    private static object read(Dictionary<string, object> data, string key)
+    {
+        object value = null;
+        if (data != null)
+        {
+            data.TryGetValue(key, out value);
+        }
+        return value;
     }
 }

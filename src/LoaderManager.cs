@@ -31,38 +31,30 @@ public class LoaderManager : Singleton<LoaderManager>
 
     private void Load(ResourceInfo info)
     {
-        string path = info.url;
-        try
+        string path = Path.Combine(Application.persistentDataPath, info.url);
+        if (!File.Exists(path))
         {
-            path = Path.Combine(Application.persistentDataPath, info.url);
-            if (!File.Exists(path))
-            {
-                LogUtil.error("资源文件不存在：" + path);
-                return;
-            }
-            if (info.type == 1)
-            {
-                JSONInfo json = info as JSONInfo;
-                string text = File.ReadAllText(path);
-                if (json != null)
-                {
-                    json.text = text;
-                }
-                info.isLoaded = true;
-            }
-            else
-            {
-                info.assetBundle = AssetBundle.LoadFromFile(path);
-                info.isLoaded = info.assetBundle != null;
-                if (!info.isLoaded)
-                {
-                    LogUtil.error("AssetBundle加载失败：" + path);
-                }
-            }
+            LogUtil.error("资源文件不存在：" + path);
+            return;
         }
-        catch (Exception e)
+        if (info.type == 1)
         {
-            LogUtil.error("资源加载出错：" + path + " " + e.Message);
+            JSONInfo json = info as JSONInfo;
+            string text = File.ReadAllText(path);
+            if (json != null)
+            {
+                json.text = text;
+            }
+            info.isLoaded = true;
+        }
+        else
+        {
+            info.assetBundle = AssetBundle.LoadFromFile(path);
+            info.isLoaded = info.assetBundle != null;
+            if (!info.isLoaded)
+            {
+                LogUtil.error("AssetBundle加载失败：" + path);
+            }
         }
     }
 }

@@ -5,20 +5,13 @@ using UnityEngine;
 /// <summary>
 /// 主线程任务队列：加入的任务在之后一帧的Update里按加入顺序执行
 /// </summary>
-public class Loom : MonoBehaviour
+public class Loom : SingletonMono<Loom>
 {
-    private static Loom driver;
-
     private readonly List<KeyValuePair<int, Action>> items = new List<KeyValuePair<int, Action>>();
 
     public static void QueueOnMainThread(Action action)
     {
-        if (driver == null)
-        {
-            GameObject go = new GameObject("Loom");
-            DontDestroyOnLoad(go);
-            driver = go.AddComponent<Loom>();
-        }
+        Loom driver = Instance;
         lock (driver.items)
         {
             driver.items.Add(new KeyValuePair<int, Action>(Time.frameCount, action));

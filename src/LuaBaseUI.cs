@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Lua界面：逻辑在与界面同名的Lua模块中（require后调用 模块名.SetUI）
 /// </summary>
@@ -8,27 +6,11 @@ public class LuaBaseUI : BaseUI
     protected override void OnAwake()
     {
         //模块返回表时也放到全局表中
-        DoLua(() => LuaManager.Instance.DoSttring("local m = require '" + name + "' if type(m) == 'table' then " + name + " = m end", name));
+        LuaManager.Instance.DoSttring("local m = require '" + name + "' if type(m) == 'table' then " + name + " = m end", name);
     }
 
     protected override void SetUI(params object[] uiParams)
     {
-        DoLua(() => LuaManager.Instance.CallFunction(name + ".SetUI", uiParams));
-    }
-
-    private void DoLua(Action action)
-    {
-        if (LuaManager.Instance == null)
-        {
-            return;
-        }
-        try
-        {
-            action();
-        }
-        catch (Exception e)
-        {
-            LogUtil.error("Lua界面 " + name + " 出错：" + e);
-        }
+        LuaManager.Instance.CallFunction(name + ".SetUI", uiParams);
     }
 }

@@ -10,7 +10,7 @@ public class PopWinController : Controller
     /// </summary>
     public void ShowProgram1(string message, Action onOk)
     {
-        UIManager.Instance.OpenUI("UIPopWinModule", true, new object[] { message, onOk, null });
+        Singleton<UIManager>.Instance.OpenUI("UIPopWinModule", true, new object[] { message, onOk, null });
     }
 
     /// <summary>
@@ -18,6 +18,6 @@ public class PopWinController : Controller
     /// </summary>
     public void ShowProgram2(string message, Action onOk, Action onCancel)
     {
-        UIManager.Instance.OpenUI("UIPopWinModule", true, new object[] { message, onOk, onCancel });
+        Singleton<UIManager>.Instance.OpenUI("UIPopWinModule", true, new object[] { message, onOk, onCancel });
     }
 }

@@ -6,16 +6,10 @@ using System.Collections.Generic;
 /// </summary>
 public class ResourceBag
 {
-    public string name;
     public Action<ResourceBag> mLoadedCompleteHandler;
     //已加载的资源
     public List<ResourceInfo> mCollectAssets = new List<ResourceInfo>();
     private List<ResourceInfo> resources = new List<ResourceInfo>();
-
-    public ResourceBag(string name)
-    {
-        this.name = name;
-    }
 
     public void addResource(ResourceInfo info, int count)
     {

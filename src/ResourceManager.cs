@@ -15,7 +15,7 @@ public class ResourceManager
         ResourceBag bag;
         if (!bags.TryGetValue(name, out bag))
         {
-            bag = new ResourceBag(name);
+            bag = new ResourceBag();
             bags.Add(name, bag);
         }
         return bag;
@@ -44,8 +44,13 @@ public class ResourceManager
             {
                 continue;
             }
-            int type = Convert.ToInt32(entry.readString("type") ?? "2");
-            string name = entry.readString("name") ?? id;
+            string typeText = entry.readString("type");
+            int type = typeText == null ? 2 : Convert.ToInt32(typeText);
+            string name = entry.readString("name");
+            if (name == null)
+            {
+                name = id;
+            }
             if (type == 1)
             {
                 return new JSONInfo(id, name, type, entry.readString("url"));

@@ -40,7 +40,7 @@ public class TimeClock : SingletonMono<TimeClock>
         }
         clocks[key] = new Clock { duration = duration, remain = duration, cb = cb, isLoop = isLoop, completeDelegate = completeDelegate, id = id, rate = rateSources };
         //确保有驱动计时的实例（取Instance时没有会自动创建）
-        TimeClock driver = Instance;
+        _ = Instance;
     }
 
     /// <summary>
@@ -158,20 +158,13 @@ public class TimeClock : SingletonMono<TimeClock>
 
     private void Fire(Clock clock)
     {
-        try
+        if (clock.cb != null)
         {
-            if (clock.cb != null)
-            {
-                clock.cb();
-            }
-            if (clock.completeDelegate != null)
-            {
-                clock.completeDelegate(clock.id);
-            }
+            clock.cb();
         }
-        catch (Exception e)
+        if (clock.completeDelegate != null)
         {
-            LogUtil.error("TimeClock 回调出错：" + e);
+            clock.completeDelegate(clock.id);
         }
     }
 }

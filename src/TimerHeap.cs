@@ -52,16 +52,9 @@ public class TimerHeap
             {
                 timers.Remove(timer);
             }
-            try
+            if (timer.handler != null)
             {
-                if (timer.handler != null)
-                {
-                    timer.handler();
-                }
-            }
-            catch (Exception e)
-            {
-                LogUtil.error("定时器" + timer.id + "出错：" + e);
+                timer.handler();
             }
         }
     }

@@ -17,7 +17,7 @@ public class UIPopWinModule : BaseUI
 
     protected override void SetUI(params object[] uiParams)
     {
-        UIManager.Instance.LayerChange(gameObject, EnumLayer.PopWindow);
+        Singleton<UIManager>.Instance.LayerChange(gameObject, EnumLayer.PopWindow);
         if (uiParams == null)
         {
             return;
