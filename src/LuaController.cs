@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// 把服务器消息转给Lua
 /// </summary>
@@ -19,13 +17,6 @@ public class LuaController : Singleton<LuaController>
         {
             return;
         }
-        try
-        {
-            LuaManager.Instance.CallFunction("GameMain.OnMsg", headCode, message);
-        }
-        catch (Exception e)
-        {
-            LogUtil.error("GameMain.OnMsg 调用出错：" + e);
-        }
+        LuaManager.Instance.CallFunction("GameMain.OnMsg", headCode, message);
     }
 }

@@ -159,8 +159,7 @@ public class LuaTests
         StartLua(@"GameMain.n = 7
             function GameMain.Echo(args) GameMain.last = args[0] .. ' ' .. args[1] end
             function GameMain.Twice(a) return a * 2 end
-            function GameMain.Fail() error('lua boom') end
-            function GameMain.OnMsg(args) error('bad message') end");
+            function GameMain.Fail() error('lua boom') end");
         LuaManager lua = LuaManager.Instance;
         lua.DoSttring("x = 1 + 2");
         Assert.Equal(3, Get<long>("x"));
@@ -178,8 +177,6 @@ public class LuaTests
         Assert.Contains("lua boom", Assert.Throws<LuaException>(() => lua.DoSttring("CS.LuaManager.Instance:CallFunction('GameMain.Fail')")).Message);
         Assert.Contains("NullReferenceException", Assert.Throws<LuaException>(() => lua.DoSttring("CS.LuaHelper.GetUnitAugment(nil)")).Message);
         Assert.Contains("near '='", Assert.Throws<LuaException>(() => lua.DoSttring("x = = 1")).Message);
-        LuaController.instance().CallMsgLuaFunction(1, "m");
-        Assert.Contains("bad message", TestHost.Output);
         lua.DoSttring("x = 'alive'");
         Assert.Equal("alive", Get<string>("x"));
     }
