@@ -327,8 +327,9 @@ return H";
             return 0;
         }
 
-        // Converts the Lua value at index to type t: numbers to t's number type (object: long or double),
-        // tables to LuaTable (or a struct from its fields, or an array, List or Dictionary), functions to LuaFunction or a delegate of type t.
+        // Converts the Lua value at index to type t: numbers to t's number type (object: long or double), tables
+        // to LuaTable (or a struct from its fields, or an array, List or Dictionary), functions to LuaFunction or
+        // a delegate of type t.
         internal object ToObject(KLua l, int index, Type t)
         {
             switch (l.Type(index))
