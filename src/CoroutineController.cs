@@ -46,7 +46,7 @@ public class CoroutineController : SingletonMono<CoroutineController>
     }
     public void ChangeImage(Image img, string path)
     {
-        path = Application.streamingAssetsPath + path;
+        path = "file://" + Application.streamingAssetsPath + path;
         StartCoroutine(GetImage(img, path));
     }
 

@@ -30,7 +30,7 @@ public class HttpEasePost : SingletonMono<HttpEasePost>
 
     IEnumerator POST(string url, Dictionary<string, string> param,string _token="")
     {
-        if (string.IsNullOrEmpty(HttpURL.BASE_URL))
+        while (string.IsNullOrEmpty(HttpURL.BASE_URL))
         {
             yield return null;
         }
@@ -63,6 +63,7 @@ public class HttpEasePost : SingletonMono<HttpEasePost>
         yield return www;
 
         isSendingRequest = false;
+        oldUrl = string.Empty;
 
         if (www.error != null)
         {
@@ -108,5 +109,6 @@ public class HttpEasePost : SingletonMono<HttpEasePost>
             oldUrl = string.Empty;
 
         }
+        www.Dispose();
     }
 }

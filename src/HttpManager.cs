@@ -31,7 +31,7 @@ public class HttpManager : SingletonMono<HttpManager>
 
     IEnumerator POST(string url, Dictionary<string, string> param, string _token = "")
     {
-        if (string.IsNullOrEmpty(HttpURL.BASE_URL))
+        while (string.IsNullOrEmpty(HttpURL.BASE_URL))
         {
             yield return null;
         }
@@ -68,6 +68,7 @@ public class HttpManager : SingletonMono<HttpManager>
         yield return www;        
 
         isSendingRequest = false;
+        oldUrl = string.Empty;
 
         if (www.error != null)
         {
@@ -112,6 +113,7 @@ public class HttpManager : SingletonMono<HttpManager>
             isConnect = true;
             oldUrl = string.Empty;
         }
+        www.Dispose();
 
     }
 

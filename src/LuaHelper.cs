@@ -361,7 +361,7 @@ public class LuaHelper
     {
 		DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0);
 		long middle = dt.Ticks;
-		long last = middle + second * 10000;
+		long last = middle + second * 10000000;
 		DateTime now = new DateTime(last);
 		DateTime dateTime = now.AddHours(8);
 		string nowTime = dateTime.ToString("yyyy-MM-dd HH:mm");
@@ -972,7 +972,7 @@ public class LuaHelper
         customData["role_id"] = role_id;
         customData["create_time"] = CreateTime;
         customData["role_name"] = _RoleName;
-        customData["logout_time"] = _last_logout_time;
+        customData["logout_time"] = DateUtil.GetTimeStamp(true).ToString();
         customData["money_sum"] = money_sum;
         customData["imei"] = imei;
 

@@ -99,7 +99,7 @@ public class UILoadingModule : BaseUI
                 System.IO.File.WriteAllBytes(downloadPath + "/files.txt", www.bytes);
                 LogUtil.debug("~~~~~~~~~~main_2:对比文件的下载完成：写入本地目录中");
                 string filesText = www.text;
-                string[] lines = filesText.Split('\n');
+                string[] lines = (filesText.EndsWith("\n") ? filesText : filesText + "\n").Split('\n');
 
                 LogUtil.error("lines.Length:" + lines.Length);
                 for (int i = 0; i < lines.Length; i++)
@@ -112,7 +112,7 @@ public class UILoadingModule : BaseUI
                             LogUtil.error("拷贝完成");
                             yield return new WaitForEndOfFrame();
                             LogUtil.debug("本地复制完成！");
-                            System.IO.File.Create(successfilesPath);
+                            System.IO.File.Create(successfilesPath).Close();
                             StartCoroutine("CheckUpdateHotData");
                             StartCoroutine("queding");
                         }
@@ -172,7 +172,7 @@ public class UILoadingModule : BaseUI
 
                                         LogUtil.error("拷贝完成");
                                         LogUtil.debug("本地复制完成！");
-                                        System.IO.File.Create(successfilesPath);
+                                        System.IO.File.Create(successfilesPath).Close();
                                         StartCoroutine("CheckUpdateHotData");
                                         StartCoroutine("queding");
 
@@ -231,7 +231,7 @@ public class UILoadingModule : BaseUI
 
                                         LogUtil.error("拷贝完成");
                                         LogUtil.debug("本地复制完成！");
-                                        System.IO.File.Create(successfilesPath);
+                                        System.IO.File.Create(successfilesPath).Close();
 
                                         StartCoroutine("CheckUpdateHotData");
                                         StartCoroutine("queding");
@@ -353,7 +353,7 @@ public class UILoadingModule : BaseUI
             Debug.Log("----------------zm14");
             LogUtil.debug("~~~~~~~~~~main_2:对比文件的下载完成：写入本地目录中");
             string filesText = www.text;
-            string[] lines = filesText.Split('\n');
+            string[] lines = (filesText.EndsWith("\n") ? filesText : filesText + "\n").Split('\n');
             long allHotAsset = checkUpdatecapaCity(lines, downloadPath);
 
             long loadAsset = 0;
@@ -402,6 +402,7 @@ public class UILoadingModule : BaseUI
 
                         string temUrl = GameContext.baseAssetURL + fileName;
                         LogUtil.debug(("~~~~~~~~~~main_33:文件下载路径：" + temUrl));
+                        www.Dispose();
                         www = new WWW(temUrl);
                         yield return www;
 
@@ -451,6 +452,7 @@ public class UILoadingModule : BaseUI
                         File.Delete(localFile);
 
                         string temUrl = GameContext.baseAssetURL + fileName;
+                        www.Dispose();
                         www = new WWW(temUrl);
                         LogUtil.debug(("~~~~~~~~~~main_34:文件存在下载路径：" + temUrl));
                         yield return www;
@@ -527,7 +529,7 @@ public class UILoadingModule : BaseUI
                 LogUtil.debug(("~~~~~~~~~~main:有网下载资源错误：" + errorStr));
                 BarLabel.text = ("下载资源错误");
                 CancelInvoke("StopStartUpdateHotData");
-                StopStartUpdateHotData();
+                InvokeRepeating("StopStartUpdateHotData", 3, 3);
             }
             else
             {

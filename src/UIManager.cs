@@ -116,7 +116,7 @@ public class UIManager : Singleton<UIManager>
         {
             if (uiParams != null)
             {
-                OpenUIdata.Add(name, uiParams);
+                OpenUIdata[name] = uiParams;
                 return;
             }
         }
@@ -205,6 +205,10 @@ public class UIManager : Singleton<UIManager>
 
                     LoaderManager.instance().loadInfo(info, onConfigCompleteHandler);
                 }
+                else
+                {
+                    namelist.Remove(name);
+                }
             }
             catch (System.Exception error)
             {
@@ -260,6 +264,12 @@ public class UIManager : Singleton<UIManager>
                 uiObj = Object.Instantiate(window) as GameObject;
 
                 assetBundleMap[info.id] = info;
+            }
+
+            if (uiObj == null)
+            {
+                namelist.Remove(uiName);
+                return;
             }
 
             if (Layer_GUI != null)

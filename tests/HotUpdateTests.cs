@@ -38,7 +38,8 @@ public class HotUpdateTests
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(actual));
     }
 
-    // A copy of the shipped files where GameMain.lua changed and data/new.bin (1.5 MiB) is new, with a true files.txt.
+    // A copy of the shipped files where GameMain.lua changed and data/new.bin (1.5 MiB) is new, with a true files.txt
+    // that ends without a newline on a file that is already up to date.
     static string ChangedServerFolder()
     {
         string dir = TestHost.TempDir();
@@ -54,7 +55,8 @@ public class HotUpdateTests
         byte[] data = new byte[1536 * 1024];
         new Random(3).NextBytes(data);
         File.WriteAllBytes(Path.Combine(dir, "data", "new.bin"), data);
-        TestHost.WriteFileList(dir, "lua/GameMain.lua", "config/Q_AssetRegisterData.json", "data/new.bin");
+        TestHost.WriteFileList(dir, "lua/GameMain.lua", "data/new.bin", "config/Q_AssetRegisterData.json");
+        File.WriteAllText(Path.Combine(dir, "files.txt"), File.ReadAllText(Path.Combine(dir, "files.txt")).TrimEnd('\n'));
         return dir;
     }
 
@@ -110,7 +112,7 @@ public class HotUpdateTests
     }
 
     [Fact]
-    public void UpdateRetriesEvery3sWithoutNetworkAndAtOnceWhileTheServerIsDown()
+    public void UpdateRetriesEvery3sWithoutNetworkAndWhileTheServerIsDown()
     {
         TestHost.Fresh(withGameMain: true);
         TestHost.StopServer();
@@ -125,11 +127,13 @@ public class HotUpdateTests
         Assert.NotNull(popup);
         Assert.Equal("当前网络不可用，请检查手机设置是否打开WIFI或移动网络!", DisplayUtil.GetChildComponent<Text>(popup, "MessageLabel").text);
 
-        // Network back, server still down: the next timed retry fails with the error and retries at once.
+        // Network back, server still down: the next timed retry fails with the error and retries 3s later.
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Assert.True(TestHost.Run(() => Label() == "下载资源错误", 10));
+        failedAt = Time.time;
         attempts = Attempts();
-        Assert.True(TestHost.Run(() => Attempts() >= attempts + 3, 10));
+        Assert.True(TestHost.Run(() => Attempts() > attempts, 10));
+        Assert.InRange(Time.time - failedAt, 2.9f, 4.5f);
         Assert.False(Done());
 
         // The server comes back: a retry gets through and the update ends.

@@ -99,7 +99,7 @@ public class LuaTests
 
         // values, objects and prefs
         Lua(@"s = H.GetUnitString(65, 90) .. '|' .. H.GetUnitString(64, 66) .. '|'
-                .. H.GetUnitAugment('AB') .. H.GetUnitAugment('AB', false) .. '|' .. H.GetTimeBySecond(86400000)
+                .. H.GetUnitAugment('AB') .. H.GetUnitAugment('AB', false) .. '|' .. H.GetTimeBySecond(86400)
             local a, seen = H.UseDoubleArrayToNonRepeatedRandom(6), 0
             for i = 0, a.Length - 1 do if a[i] >= 1 and a[i] <= 6 then seen = seen | (1 << a[i]) end end
             perm = a.Length == 6 and seen == 126

@@ -107,6 +107,9 @@ public class NetworkTests
         // after a failure the same url goes out again
         HttpManager.Instance.POSTRequest(Url, Form("eve"));
         Assert.True(TestHost.Run(() => Count("error is :") == 2, 10));
+        // the sign-out path is joined to the host with its slash
+        HttpManager.Instance.POSTRequest(HttpURL.SignOutRequest);
+        Assert.True(TestHost.Run(() => TestHost.Output.Contains("请求的url:http://master.develop.welrenia.com/role/SignOut"), 10));
 
         // the SDK login's own POST fails: logged, nothing dispatched
         LuaHelper.SdkU3dLogin();
@@ -223,8 +226,9 @@ public class NetworkTests
         Assert.Equal("42@ad.local_test|Hero|1700000000|3|86", Strip(create["role_id"] + "|" + create["role_name"] + "|" + create["create_time"] + "|" + create["server"] + "|" + create["nation"]));
         Assert.Equal("43@ad.local_test|Hera|1700000001|4|1700000100", Strip(login["role_id"] + "|" + login["role_name"] + "|" + login["create_time"] + "|" + login["server"] + "|" + login["last_logout_time"]));
         Assert.InRange(long.Parse((string)login["login_time"]) - now, 0, 2);
-        // LogoutRole reports the role LoginRole kept
-        Assert.Equal("43@ad.local_test|Hera|1700000001|4|1700000100|30", Strip(logout["role_id"] + "|" + logout["role_name"] + "|" + logout["create_time"] + "|" + logout["server"] + "|" + logout["logout_time"] + "|" + logout["money_sum"]));
+        // LogoutRole reports the role LoginRole kept, with the time of this logout
+        Assert.Equal("43@ad.local_test|Hera|1700000001|4|30", Strip(logout["role_id"] + "|" + logout["role_name"] + "|" + logout["create_time"] + "|" + logout["server"] + "|" + logout["money_sum"]));
+        Assert.InRange(long.Parse((string)logout["logout_time"]) - now, 0, 2);
         Assert.Equal(GlobalDataScript.getIpv6(), (string)logout["ipv6"]);
 
         LuaHelper.UserInfo_All(3, "S3", "u42", "Hero", 1700000000);

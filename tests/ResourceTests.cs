@@ -85,6 +85,9 @@ public class ResourceTests
         UIManager ui = BundleMode();
         ui.OpenUI("UIPopWinModule", true, "来自资源包");
         Assert.Null(ui.GetUIGameObject("UIPopWinModule"));
+        // opened with parameters twice more while its bundle loads: queued, not thrown
+        ui.OpenUI("UIPopWinModule", true, "again");
+        Assert.Null(Record.Exception(() => ui.OpenUI("UIPopWinModule", true, "and again")));
         Assert.True(TestHost.Run(() => ui.GetUIGameObject("UIPopWinModule") != null, 10));
         GameObject go = ui.GetUIGameObject("UIPopWinModule");
         Assert.NotNull(DisplayUtil.GetChild(go, "FromBundle"));

@@ -123,8 +123,8 @@ public class UITests
         LuaHelper.HideUI("NoSuchUI");
         Assert.Null(M.GetUI<BaseUI>("NoSuchUI"));
         Assert.False(LuaHelper.GetUI("NoSuchUI"));
-        // No prefab: the first commit's InstantiateWindow goes on with a null object and throws.
-        Assert.NotNull(Record.Exception(() => M.OpenUI("NoSuchUI", true)));
+        // No prefab: nothing is made and the name is not left pending.
+        Assert.Null(Record.Exception(() => M.OpenUI("NoSuchUI", true)));
         Settle();
         Assert.Null(M.GetUIGameObject("NoSuchUI"));
         Assert.Equal(new[] { "UILoginModule" }, OpenNames());

@@ -300,7 +300,7 @@ namespace BrivoRix.Unity3d {
 
 		private IEnumerator OnNeteaseNetLogin()
 		{
-			if (string.IsNullOrEmpty(HttpURL.BASE_URL))
+			while (string.IsNullOrEmpty(HttpURL.BASE_URL))
 			{
 				yield return null;
 			}
@@ -369,6 +369,7 @@ namespace BrivoRix.Unity3d {
 					}
 				});
 			}
+			www.Dispose();
 		}
 		private void OnLogoutDone(int code, string msg)
 

@@ -92,7 +92,7 @@ namespace BrivoRix.Unity3d
             string unSignStr = "POST\n" + currTime + "\n" + Params.ToString() + "\n" + "/mpay/games/"+GameId+"/orders";
             string sign = Convert.ToBase64String(HmacSha1Sign(ApiKey, unSignStr));
             Hashtable header = new Hashtable();
-            header.Add("Conent-Type","application/x-www-form-urlencoded; charset=utf-8");
+            header.Add("Content-Type","application/x-www-form-urlencoded; charset=utf-8");
             header.Add("Authorization", "MPAY :"+sign);
             header.Add("X-Mpay-Timestamp", string.Empty + currTime);
 
