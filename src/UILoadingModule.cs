@@ -106,7 +106,7 @@ public class UILoadingModule : BaseUI
                 {
                     if (string.IsNullOrEmpty(lines[i]))
                     {
-                        ShowCopyRate((int)i, lines.Length);
+                        ShowCopyRate(i, lines.Length);
                         if (i == lines.Length - 1)
                         {
                             LogUtil.error("拷贝完成");
@@ -165,7 +165,7 @@ public class UILoadingModule : BaseUI
                                     fs.Flush();
                                     fs.Close();
                                     
-                                    ShowCopyRate((int)i, lines.Length);
+                                    ShowCopyRate(i, lines.Length);
                                     if (i == lines.Length - 1)
                                     {
                                         //当全部下载完成
@@ -223,7 +223,7 @@ public class UILoadingModule : BaseUI
                                     fs.Flush();
                                     fs.Close();
                                  
-                                    ShowCopyRate((int)i, lines.Length);
+                                    ShowCopyRate(i, lines.Length);
 
                                     if (i == lines.Length - 1)
                                     {
@@ -252,7 +252,7 @@ public class UILoadingModule : BaseUI
 
     private void ShowCopyRate(int i, int Length)
     {
-        double temD = ((double)((int)i + 1) / (Length) * 100);
+        double temD = ((double)(i + 1) / (Length) * 100);
         string temStr = temD.ToString();
         int index = temStr.IndexOf(".");
         string dis = string.Empty;
