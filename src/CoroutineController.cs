@@ -108,16 +108,16 @@ public class CoroutineController : SingletonMono<CoroutineController>
 	/// <returns></returns>
 	public string GetToggleName(ToggleGroup TabGroup)
 	{
-		string SkInfotype = string.Empty;
-		var isTab = TabGroup.ActiveToggles();
-		foreach (var tab in isTab)
+		string toggleName = string.Empty;
+		var toggles = TabGroup.ActiveToggles();
+		foreach (var toggle in toggles)
 		{
-			if (tab.isOn)
+			if (toggle.isOn)
 			{
-				SkInfotype = tab.name;
+				toggleName = toggle.name;
 			}
 		}
-		return SkInfotype;
+		return toggleName;
 
 	}
 
