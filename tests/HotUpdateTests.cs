@@ -1,4 +1,4 @@
-// Jobs 2 and 3: the first-run unpack and the hot update of UILoadingModule, started by GameMain against the
+// The first-run unpack and the hot update of UILoadingModule, started by GameMain against the
 // stand-in resource server, and their error paths.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Job 8: GridAndLoop, SoundInfo, TimeClock and TreeViewItemCountData driven from Lua through their wraps.
+// GridAndLoop, SoundInfo, TimeClock and TreeViewItemCountData driven from Lua through their wraps.
 using System;
 using System.IO;
 using System.IO.Compression;

@@ -1,4 +1,4 @@
-// Jobs 4 and 7: the Lua start (LuaManager.Init -> GameLuaLoader -> DoFile("GameMain") -> GameMain.Start) and Lua
+// The Lua start (LuaManager.Init -> GameLuaLoader -> DoFile("GameMain") -> GameMain.Start) and Lua
 // calling the game through CS, with their error paths.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Jobs 9, 10, 11, 13 and 14: HTTP requests and their dispatch, the SDK login and callbacks, the SDK data reports,
+// HTTP requests and their dispatch, the SDK login and callbacks, the SDK data reports,
 // order apply and the password hash, with their error paths.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Issue 5: UIManager (Resources mode) and BaseUI states, layers and notch offsets, popups and logout,
+// UIManager (Resources mode) and BaseUI states, layers and notch offsets, popups and logout,
 // and the small behaviours (spinner, CoroutineController, Adaptive*, EDelay, TimeSpeed, IOSCallTools).
 using System;
 using System.IO;
